@@ -102,7 +102,7 @@ public class CEAN13 : CBarcode
     /// Computes the EAN-13 check digit (0..9) from the 12 data digits in m_inputString. The result
     /// is never stored in the string; drawing code recomputes it.
     /// </summary>
-    protected override int GetCheckDigit() 
+    protected internal override int GetCheckDigit() 
     {
         int odd;
         int even = 0;

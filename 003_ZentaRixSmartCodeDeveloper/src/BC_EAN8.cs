@@ -281,14 +281,14 @@ namespace ZentaRix.SmartCodeDeveloper
         }
         #endregion
 
-        #region protected override int GetCheckDigit()
+        #region protected internal override int GetCheckDigit()
 
         /// <summary>
         /// Weights the digits 3,1,3,1... starting from the rightmost one and returns the amount
         /// needed to reach the next multiple of 10. For example, "5512345" gives 15+4+9+2+3+5+15 =
         /// 53; the remainder is 3, so the check digit is 7.
         /// </summary>
-        protected override int GetCheckDigit()
+        protected internal override int GetCheckDigit()
         {
             int a = 0;
 

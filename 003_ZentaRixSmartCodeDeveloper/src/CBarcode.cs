@@ -11,6 +11,11 @@ namespace ZentaRix.SmartCodeDeveloper
 	/// </summary>
 	public abstract class CBarcode : IDisposable
 	{
+		public enum StrictLevel
+		{
+			STRICT = 1,
+		}
+
 		protected int stopBeginRotation;
 
 		protected int stopEndRotation;
@@ -22,6 +27,8 @@ namespace ZentaRix.SmartCodeDeveloper
 		protected string m_originalString = "";
 
 		protected string q = "";
+
+		protected string m_ValidCharString = "";
 
 		protected GraphicsStructure m_gs = null;
 
@@ -95,6 +102,61 @@ namespace ZentaRix.SmartCodeDeveloper
 			m_rightLength = 0;
 			stopBeginRotation = 0;
 			stopEndRotation = 0;
+			defaultFont = new Font(FontFamily.GenericSansSerif, 8);
+		}
+
+		/// <summary>
+		/// Sets the state every encoder draws from. Sizes are in the units of gs.gx. With text,
+		/// the bars lose one line of text and the text distance, and with the text on top
+		/// (verticalPlacement 0) they start that much lower. Extended bars reach half a line into
+		/// the text.
+		/// </summary>
+		public void Init(int drawBarCheckDigit, string csInputMessage, double dNarrowBar, double dFinalHeight, int nStartX, int nStartY, double dRatio, GraphicsStructure gs)
+		{
+			Init(csInputMessage);
+			m_displayString = csInputMessage;
+			m_gs = gs;
+			if (gs.font == null)
+			{
+				gs.font = defaultFont;
+			}
+			m_drawBarCheckDigit = drawBarCheckDigit;
+			m_ratio = dRatio;
+			m_MinimalBarWidth = RoundValue(dNarrowBar);
+			m_ThickBarWidth = RoundValue(dNarrowBar * dRatio);
+			m_StartX = nStartX;
+			m_StartY = nStartY;
+			m_BarHeight = (int)dFinalHeight;
+			m_extendFullHeight = 0;
+			m_extendCharHeightPercent = 50;
+			if (gs.includeText != 0)
+			{
+				int textHeight = (int)gs.gx.MeasureString("A", gs.font).Height;
+				m_extendFullHeight = textHeight;
+				m_BarHeight = (int)(dFinalHeight - gs.textOffsetY) - textHeight;
+				if (gs.verticalPlacement == 0)
+				{
+					m_StartY = nStartY + (int)gs.textOffsetY + textHeight;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Draws the bars and then the human-readable text, inside one rotation.
+		/// </summary>
+		public virtual void Execute()
+		{
+			startRotation();
+			int startX = m_StartX;
+			m_leftLength = 0;
+			m_rightLength = 0;
+			DrawBarcode();
+			m_StartX = startX;
+			if (m_gs.includeText != 0)
+			{
+				DrawTextLines();
+			}
+			endRotation();
 		}
 
 		public virtual string RetrieveCheckDigit()
@@ -252,12 +314,28 @@ namespace ZentaRix.SmartCodeDeveloper
 			return ret;
 		}
 
+		/// <summary>
+		/// Turns gs.gx by gs.angle about the lower left corner of gs.originalRect, unless
+		/// stopBeginRotation is set. endRotation turns it back.
+		/// </summary>
+		protected int startRotation()
+		{
+			if (stopBeginRotation == 0 && m_gs != null && m_gs.gx != null && m_gs.angle > 0)
+			{
+				RectangleF area = (RectangleF)m_gs.originalRect;
+				Matrix m_matrix = m_gs.gx.Transform;
+				m_matrix.RotateAt(m_gs.angle, new PointF(area.Left, area.Bottom));
+				m_gs.gx.Transform = m_matrix;
+			}
+			return 0;
+		}
+
 		protected virtual string RetrieveStartStop(int indicator)
 		{
 			return "";
 		}
 
-		protected virtual int GetCheckDigit()
+		protected internal virtual int GetCheckDigit()
 		{
 			return -1;
 		}
@@ -356,8 +434,9 @@ namespace ZentaRix.SmartCodeDeveloper
 		}
 
 		/// <summary>
-		/// Resets the transform only when a positive angle was applied and stopEndRotation is 0.
-		/// Callers set that flag when they want to keep drawing in the rotated frame.
+		/// Turns the transform back only when a positive angle was applied and stopEndRotation is
+		/// 0, keeping the scale it had before startRotation. Callers set that flag when they want
+		/// to keep drawing in the rotated frame.
 		/// </summary>
 		protected int endRotation()
 		{
@@ -368,8 +447,9 @@ namespace ZentaRix.SmartCodeDeveloper
 				{
 					if (gs.angle > 0)
 					{
-						Matrix m_matrix = new Matrix();
-						m_matrix.Reset();
+						RectangleF area = (RectangleF)gs.originalRect;
+						Matrix m_matrix = m_gs.gx.Transform;
+						m_matrix.RotateAt(-gs.angle, new PointF(area.Left, area.Bottom));
 						m_gs.gx.Transform = m_matrix;
 					}
 				}
@@ -378,8 +458,97 @@ namespace ZentaRix.SmartCodeDeveloper
 		}
 
 
+		/// <summary>
+		/// Draws UPC/EAN text between extended guard bars: as many characters as leftLength and
+		/// rightLength hold seven-module digits go under the two halves, either side of the
+		/// five-module centre guard (or after the three-module start guard when there is no
+		/// right half). The characters left over stand outside the bars, the first ones left of
+		/// them, the rest right of them. lastcharRect is the rectangle of the whole text line.
+		/// </summary>
 		protected virtual void DrawExtendedText(int leftLength, int rightLength, string modString, System.ValueType lastcharRect, int charheight, PointF origin, int blen, StringFormat strfmt)
 		{
+			RectangleF line = (RectangleF)lastcharRect;
+			int digitWidth = 7 * m_MinimalBarWidth;
+			int nLeft = leftLength / digitWidth;
+			int nRight = rightLength / digitWidth;
+			int extra = modString.Length - nLeft - nRight;
+			int lead = extra - extra / 2;
+			float leftStart = line.Left + 3 * m_MinimalBarWidth;
+			float rightStart = 0;
+			if (rightLength > 0)
+			{
+				leftStart = line.Left + (blen - 5 * m_MinimalBarWidth) / 2.0f - leftLength;
+				rightStart = leftStart + leftLength + 5 * m_MinimalBarWidth;
+			}
+			float leadWidth = MeasureCharacters(modString, 0, lead, strfmt);
+			DrawCharacters(modString, 0, lead, line.Left - m_MinimalBarWidth - leadWidth, origin.Y, strfmt);
+			DrawCharacters(modString, lead, nLeft, leftStart + (leftLength - MeasureCharacters(modString, lead, nLeft, strfmt)) / 2, origin.Y, strfmt);
+			DrawCharacters(modString, lead + nLeft, nRight, rightStart + (rightLength - MeasureCharacters(modString, lead + nLeft, nRight, strfmt)) / 2, origin.Y, strfmt);
+			DrawCharacters(modString, lead + nLeft + nRight, extra - lead, line.Left + blen + m_MinimalBarWidth, origin.Y, strfmt);
+		}
+
+		/// <summary>
+		/// Draws the text that RetrieveBarString gives on the text side of the bars and the text
+		/// that RetrieveOptionalString gives on the other side, each aligned over the bar width
+		/// (gs.alignment 0 left, 1 right, 2 centre). With the extended bar style the first text
+		/// is drawn in groups between the guard bars.
+		/// </summary>
+		private void DrawTextLines()
+		{
+			StringFormat strfmt = (StringFormat)StringFormat.GenericTypographic.Clone();
+			strfmt.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
+			int blen = GetBarcodeLength();
+			int charheight = (int)m_gs.gx.MeasureString("A", m_gs.font).Height;
+			float above = m_StartY - (float)m_gs.textOffsetY - charheight;
+			float below = m_StartY + m_BarHeight + (float)m_gs.textOffsetY;
+			string text = RetrieveBarString(m_gs.includeStartStopText, m_gs.includeCheckDigitText);
+			PointF origin = new PointF(m_StartX, m_gs.verticalPlacement == 0 ? above : below);
+			m_workingRect = new RectangleF(m_StartX, origin.Y, blen, charheight);
+			if (m_gs.barstyle == 1 && m_leftLength > 0 && text.Length >= (m_leftLength + m_rightLength) / (7 * m_MinimalBarWidth))
+			{
+				DrawExtendedText(m_leftLength, m_rightLength, text, m_workingRect, charheight, origin, blen, strfmt);
+			}
+			else
+			{
+				DrawAligned(text, origin.Y, blen, strfmt);
+			}
+			DrawAligned(RetrieveOptionalString(), m_gs.verticalPlacement == 0 ? below : above, blen, strfmt);
+		}
+
+		private void DrawAligned(string text, float y, int blen, StringFormat strfmt)
+		{
+			float width = MeasureCharacters(text, 0, text.Length, strfmt);
+			float x = m_StartX;
+			if (m_gs.alignment == 1)
+			{
+				x += blen - width;
+			}
+			else if (m_gs.alignment == 2)
+			{
+				x += (blen - width) / 2;
+			}
+			DrawCharacters(text, 0, text.Length, x, y, strfmt);
+		}
+
+		private float MeasureCharacters(string text, int first, int count, StringFormat strfmt)
+		{
+			float width = 0;
+			for (int i = first; i < first + count; i++)
+			{
+				width += DrawCharacter(m_gs.gx, i, text, PointF.Empty, strfmt, 1);
+			}
+			return width;
+		}
+
+		/// <summary>
+		/// Draws count characters from x on; a transparent symbol gets no background behind them.
+		/// </summary>
+		private void DrawCharacters(string text, int first, int count, float x, float y, StringFormat strfmt)
+		{
+			for (int i = first; i < first + count; i++)
+			{
+				x += DrawCharacter(m_gs.gx, i, text, new PointF(x, y), strfmt, m_gs.isTransparent != 0 ? 2 : 0);
+			}
 		}
 
 		/// <summary>
@@ -435,5 +604,41 @@ namespace ZentaRix.SmartCodeDeveloper
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+	}
+
+	public enum CStrict
+	{
+		Confirm = 1,
+	}
+
+	public enum BarStyleEnum
+	{
+		STANDARD = 0,
+		TALL = 1,
+	}
+
+	/// <summary>
+	/// Where the bars stand against the text: below it when the text is on top
+	/// (gs.verticalPlacement 0), above it when the text is at the bottom.
+	/// </summary>
+	public enum VerticalPlacement
+	{
+		BOTTOM = 0,
+		TOP = 1,
+	}
+
+	/// <summary>
+	/// Barcode type numbers, the same as the control's BarcodeSymbology values.
+	/// </summary>
+	public enum TYPE
+	{
+		UPC_EXT2 = 13,
+		UPCEAN_EAN8 = 17,
+	}
+
+	public static class BarcodeTypes
+	{
+		public const int Rational_Codabar = 1;
+		public const int TRC_MSI = 21;
 	}
 }

@@ -658,7 +658,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// position just like data. For "AB" in subset B: 104 + 33×1 + 34×2 = 205, and 205 mod 103
 		/// = 102. For "1234" in subset C: 105 + 12×1 + 34×2 = 185, giving 82.
 		/// </summary>
-		protected override int
+		protected internal override int
 		GetCheckDigit()
 		{
 			

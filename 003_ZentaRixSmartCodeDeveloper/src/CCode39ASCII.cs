@@ -218,7 +218,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// example, "AB" gives 10 + 11 = 21, which GetIntValue maps to 'L'. The start and stop
 		/// characters are not counted.
 		/// </summary>
-		protected override int GetCheckDigit()
+		protected internal override int GetCheckDigit()
 		{
 			// When the flag is 0, m_inputString is rebuilt from the original and expanded here.
 			// Callers that have already expanded it set the flag to 1 first. Expanding a second

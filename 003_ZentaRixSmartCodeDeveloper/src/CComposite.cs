@@ -366,7 +366,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// Get checkbit
 		/// </summary>
 		/// <returns></returns>
-		protected override int GetCheckDigit()
+		protected internal override int GetCheckDigit()
 		{
 			// The check digit comes from the main child, so it is only valid after the long Init
 			// has created mainBar. An unknown type returns 0.

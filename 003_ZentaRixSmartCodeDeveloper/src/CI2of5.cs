@@ -12,6 +12,7 @@ namespace ZentaRix.SmartCodeDeveloper
         private int m_fullRectangle; // 1 = full rectangle, 2 = top and bottom bars only, 0 = no rectangle
         private int m_rectBarX;      // horizontal size of the rectangle bar (spaces inside)
         private int m_spaceBarX;     // horizontal size of quiet zones
+        private string m_FlNumberFormat = "";
 
         /// <summary>
         /// 0 means bars and spaces alternate by position. 1 means every element is painted in the
@@ -40,7 +41,7 @@ namespace ZentaRix.SmartCodeDeveloper
         // 函数名称: GetCheckDigit                                                    
         // 函数说明: Calculate the Check Digit                                        
         //------------------------------------------------------------------------------
-        protected override int GetCheckDigit()
+        protected internal override int GetCheckDigit()
         {
             // The weights are 3 and 1, alternating, starting with 3 on the rightmost digit. For
             // "123": 3*3 + 2 + 1*3 = 14, and 14 % 10 = 4, so the check digit is 10 - 4 = 6. For

@@ -367,7 +367,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			return m_addprefix;
 		}
 		
-		protected override int GetCheckDigit()
+		protected internal override int GetCheckDigit()
 		{
 			int num = 0;
 			int num2 = m_inputString.Length - 1;

@@ -122,7 +122,7 @@ namespace ZentaRix.SmartCodeDeveloper
                 }
                 else
                 {
-                    stringSize = gs.gx.MeasureString(s, CBarcode.defaultFont);
+                    stringSize = gs.gx.MeasureString(s, defaultFont);
                 }
                 // Only set when text is included; otherwise zero and the bars keep the full
                 // height.
@@ -224,7 +224,7 @@ namespace ZentaRix.SmartCodeDeveloper
         /// amount needed to reach the next multiple of 10. For "977000000000" the sum is 9+21+7 =
         /// 37, giving 3.
         /// </summary>
-        protected override int GetCheckDigit()
+        protected internal override int GetCheckDigit()
         {
             int num1 = 0;
             int num2 = 1;

@@ -5,6 +5,8 @@ namespace ZentaRix.SmartCodeDeveloper
 {
     public class CMSI : CBarcode
     {
+        private string m_Validate = "";
+
         /// <summary>
         /// Draw order is start pattern "bbs", each input digit, the check digit, then stop pattern
         /// "bssb", each advancing m_StartX left to right.
@@ -192,7 +194,7 @@ namespace ZentaRix.SmartCodeDeveloper
         /// directly. For example, "1234" joins "24", doubles to 48 and sums to 4 + 8 = 12. Adding 3
         /// + 1 gives 16, so the check digit is 10 - 6 = 4.
         /// </summary>
-        protected override int GetCheckDigit()
+        protected internal override int GetCheckDigit()
         {
             int num = 0;
             int length = m_inputString.Length;

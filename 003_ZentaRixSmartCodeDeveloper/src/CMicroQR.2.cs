@@ -500,7 +500,7 @@
                 attributes.Height = height;
                 attributes.TotalCodewords = totalCodewords;
                 attributes.RSCodewords = rsCodewords;
-                attributes.MultiPartBlock = multiPartBlock;
+                attributes.MultiPartBlock = (sbyte)multiPartBlock;
                 return attributes;
             }
         }

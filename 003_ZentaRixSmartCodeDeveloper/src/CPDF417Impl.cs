@@ -1,6 +1,5 @@
 #pragma warning disable
 using System.Security.Cryptography.X509Certificates;
-using Microsoft.VisualC;
 using ZentaRix.SmartCodeDeveloper;
 using System.Windows.Forms;
 using System.Drawing.Imaging;

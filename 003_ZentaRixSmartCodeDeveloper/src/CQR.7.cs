@@ -1,4 +1,3 @@
-using ZentaRix.IceTea.Utilities;
 
 namespace ZentaRix.SmartCodeDeveloper
 {

@@ -3,6 +3,31 @@ namespace ZentaRix.SmartCodeDeveloper
 {
 	public partial class CQR : CBarcode
 	{
+		/// <summary>
+		/// Module values of the map: even codes are light, odd codes dark.
+		/// </summary>
+		private enum RSmap
+		{
+			CODE_0 = 0, CODE_1 = 1, CODE_6 = 6, CODE_7 = 7, CODE_8 = 8, CODE_9 = 9,
+		}
+
+		/// <summary>
+		/// AlphaNumeric and ANSI are values of gs.QREncodingConversion (the control's Shift_JIS and
+		/// UTF_8_With_BOM); Byte is the byte-mode type of CharCount.
+		/// </summary>
+		private enum QRMODE
+		{
+			AlphaNumeric = 0, Byte = 2, ANSI = 2,
+		}
+
+		private enum ALIGN
+		{
+			LEFT = 0, RIGHT = 1,
+		}
+
+		// Placeholders; CQR.6 fills VersionPatterns with the real values.
+		private const int VER7x17 = 0, VER7x27 = 0, VER7x37 = 0;
+
 		// Storage arrays for codewords and polynomials
 		private static short[] QRgfi = new short[256];
 		/// <summary>

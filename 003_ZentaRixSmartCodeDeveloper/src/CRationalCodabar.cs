@@ -10,6 +10,7 @@ namespace ZentaRix.SmartCodeDeveloper
         private sbyte startChar;
         // ReSharper disable once InconsistentNaming
         private sbyte stopChar;
+        private string m_cs = "";
 
         public override void DrawBarcode()
         {

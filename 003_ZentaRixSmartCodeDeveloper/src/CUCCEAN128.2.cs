@@ -5,7 +5,7 @@ namespace ZentaRix.SmartCodeDeveloper
 	/// Checks or normalises the text for a UCC/EAN-128 symbol. Verify is the only member here, and
 	/// its two modes are picked by the strict argument.
 	/// </summary>
-	public class CUCCEAN128 : CBarcode
+	public partial class CUCCEAN128 : CBarcode
 	{
 		public override string @Verify(string input, int strict)
 		{

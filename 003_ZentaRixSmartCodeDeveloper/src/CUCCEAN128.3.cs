@@ -507,7 +507,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// 1-based position, reduced mod 103. With start 105 and values 12 and 34: 105 + 12*1 +
 		/// 34*2 = 185, and 185 mod 103 = 82.
 		/// </summary>
-		protected override int GetCheckDigit()
+		protected internal override int GetCheckDigit()
 		{
 			
 			// Only these callers get the input re-optimized and the 202 marker inserted here.

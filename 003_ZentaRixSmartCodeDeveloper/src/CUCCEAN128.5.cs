@@ -806,6 +806,9 @@ namespace ZentaRix.SmartCodeDeveloper
                 }
             }
         }
+        private void ReleaseResources()
+        {
+        }
         /// <summary>
         /// On the disposing path, ReleaseResources runs first and base.Dispose(true) runs in the
         /// finally block. The base class is therefore still disposed if ReleaseResources throws,

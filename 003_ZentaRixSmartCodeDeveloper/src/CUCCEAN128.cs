@@ -6,7 +6,7 @@ namespace ZentaRix.SmartCodeDeveloper
     /// value, the check value, then the stop pattern. m_nCurrentSubset 0 and 1 pick a table row,
     /// and 2 draws digit pairs.
     /// </summary>
-    public class CUCCEAN128 : CBarcode
+    public partial class CUCCEAN128 : CBarcode
     {
         // class members
         private int m_nCurrentSubset = 0;

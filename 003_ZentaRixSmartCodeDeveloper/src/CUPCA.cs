@@ -8,6 +8,7 @@ namespace ZentaRix.SmartCodeDeveloper
 	public class CUPCA :CBarcode
 	{
 		#region Member Variables
+		private String m_messageString = "";
 		/// <summary>
 		/// Row 0 is all zeros, and it is the only row the drawing and width code read, so every
 		/// left-half digit uses the parity-0 pattern table.
@@ -61,7 +62,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// Retrieve the check digit of the barcode.
 		/// </summary>
 		/// <returns>the check digit value, from 0 to 9.</returns>
-		protected override int GetCheckDigit()
+		protected internal override int GetCheckDigit()
 		{
 			// Weights alternate 3,1,3,… starting from the rightmost input digit. For
 			// "03600029145", the 3-weighted digits 0,6,0,2,1,5 sum to 14, giving 42. The

@@ -8,6 +8,7 @@ namespace ZentaRix.SmartCodeDeveloper
 	public class CUPCEXT5 : CBarcode
 	{
 		const int UBound1 = 4;
+		private string defaultText = "";
 		/// <summary>
 		/// Rows are indexed by the check value 0-9 and columns by digit position 0-4; a 1 selects
 		/// the second pattern set in RetrievePattern. Each row has exactly two 1s, so the mix of
@@ -186,7 +187,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// <summary>
 		/// Get the check digit of a string.
 		/// </summary>
-		protected override int GetCheckDigit()
+		protected internal override int GetCheckDigit()
 		{
 			int i;				// loop variable
 			sbyte c;			// ASCII version of the number
@@ -210,7 +211,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			nret = n - ((n/10)*10);
 
 			return nret;
-		}	// protected override int GetCheckDigit()
+		}	// protected internal override int GetCheckDigit()
 
 		/// <summary>
 		/// For a given pattern, return the length of it in pixels
