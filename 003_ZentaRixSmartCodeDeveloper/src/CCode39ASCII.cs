@@ -492,7 +492,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// "+A" and '!' becomes "/A". The index then moves past the inserted text, so substituted
 		/// characters are never expanded again. An empty string is left unchanged.
 		/// </summary>
-		private void UpdateInput()
+		protected virtual void UpdateInput()
 		{
 			int i = 0;
 			if (0 < m_inputString.Length)
@@ -798,7 +798,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// themselves, and the rest map to a shift character ('$', '%', '/' or '+') followed by a
 		/// letter.
 		/// </summary>
-		private string Substitute(sbyte c)
+		internal static string Substitute(sbyte c)
 		{
 			string result = null;
 			switch (c)
