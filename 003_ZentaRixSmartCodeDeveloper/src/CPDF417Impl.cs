@@ -191,6 +191,53 @@ namespace ZentaRix.SmartCodeDeveloper
         {
             m_autoErrorLevels = value;
         }
+        /// <summary>
+        /// The text to encode, one byte per character; set after init.
+        /// </summary>
+        public void SetText(sbyte[] text)
+        {
+            m_text = text;
+            m_lenText = text.Length;
+        }
+        /// <summary>
+        /// Takes effect with SetAutoErrorLevels(0); executeBar may still raise it into room the grid
+        /// leaves over.
+        /// </summary>
+        public void SetErrorLevel(int value)
+        {
+            m_errorLevel = value;
+        }
+        /// <summary>
+        /// Takes effect with SetAutoColumns(0).
+        /// </summary>
+        public void SetCodeColumns(int value)
+        {
+            m_codeColumns = value;
+        }
+        /// <summary>
+        /// 1 drops the right row indicator and ends each row with one bar instead of the stop
+        /// pattern.
+        /// </summary>
+        public void SetTruncate(int value)
+        {
+            m_truncate = value;
+        }
+        /// <summary>
+        /// The bit rows after executeBar: 1 is a bar, most significant bit first, each row starting
+        /// on a byte boundary and GetBitColumns modules wide.
+        /// </summary>
+        public sbyte[] GetOutBits()
+        {
+            return m_outBits;
+        }
+        public int GetBitColumns()
+        {
+            return m_bitColumns;
+        }
+        public int GetCodeRows()
+        {
+            return m_codeRows;
+        }
         private void NodelistInit(nodeList list)
         {
             list.capacity = 1;
@@ -332,7 +379,7 @@ namespace ZentaRix.SmartCodeDeveloper
                     }
                     else if (m_truncate == 1)
                     {
-                        this.OutputBits(1, 131072);
+                        this.OutputBits(1, 1);
                     }
 
                     i = i + 1;
@@ -1131,11 +1178,11 @@ namespace ZentaRix.SmartCodeDeveloper
                         {
                             lengthModulus4 = lengthModulus3 + lengthModulus4 / 3 + 1;
                         }
-                        // The overflow check for numeric runs runs before packing but only takes
-                        // effect after CompactNumber has written.
+                        // A run that would pass 926 codewords is not packed, so it cannot write
+                        // past the codeword array.
                         codewordErrorObj = (beginTextEmptyIndex + lengthModulus4 > 926) ? 1 : 0;
 
-                        CompactNumber(text, current.start, lengthModulus);
+                        if (codewordErrorObj == 0) CompactNumber(text, current.start, lengthModulus);
 
 
                     }
@@ -1170,7 +1217,7 @@ namespace ZentaRix.SmartCodeDeveloper
                         cwPtr = selectionIndex;
 
                         codewordErrorObj = ((lengthModulus5 * 5) - modulusDifference + selectionIndex + lengthModulus > 926) ? 1 : 0;
-                        CompactByte(text, current.start, lengthModulus);
+                        if (codewordErrorObj == 0) CompactByte(text, current.start, lengthModulus);
 
                     }
 
@@ -1617,6 +1664,89 @@ namespace ZentaRix.SmartCodeDeveloper
         {
             m_bitPtr = (m_bitColumns - 1) / 8 + 1;
             m_bitPtr = m_bitPtr * currentrow * 8;
+        }
+        /// <summary>
+        /// Modules per row: start pattern, left indicator and data columns at 17 each, then the
+        /// right indicator and the 18-module stop pattern, or one closing bar when truncated.
+        /// </summary>
+        private void SetupNumberOfBitsColumn()
+        {
+            m_bitColumns = 17 * (m_codeColumns + 2) + (m_truncate == 1 ? 1 : 17 + 18);
+        }
+        private void PrepareOutput()
+        {
+            m_lenBits = ((m_bitColumns - 1) / 8 + 1) * m_codeRows;
+            m_outBits = new sbyte[m_lenBits];
+        }
+        /// <summary>
+        /// Writes the low numBits bits of value at m_bitPtr, most significant first; 1 is a bar.
+        /// </summary>
+        private void OutputBits(int numBits, int value)
+        {
+            for (int i = numBits - 1; i >= 0; i--)
+            {
+                if (((value >> i) & 1) != 0)
+                {
+                    m_outBits[m_bitPtr >> 3] |= (sbyte)(128 >> (m_bitPtr & 7));
+                }
+                m_bitPtr = m_bitPtr + 1;
+            }
+        }
+        // Mixed and punctuation sub-mode characters in value order (ISO/IEC 15438 text compaction).
+        private static readonly string MIXED_SET = "0123456789&\r\t,:#-.$/+%*=^";
+        private static readonly string PUNCTUATION_SET = ";<>@[\\]_`~!\r\t,:\n-.$/\"|*()?{}'";
+        /// <summary>
+        /// Sub-modes holding the character at idx as flags: 2 upper, 4 lower, 8 mixed, 16
+        /// punctuation (space is in upper, lower and mixed); 32 when none does, so it goes as a
+        /// byte. 0 past the end of the text.
+        /// </summary>
+        private int DetermineTextType(sbyte[] text, int idx)
+        {
+            if (idx >= m_lenText)
+            {
+                return 0;
+            }
+            char c = (char)(text[idx] & 0xFF);
+            if (UPPERALPHA(text[idx]) == 1)
+            {
+                return 2;
+            }
+            if (LOWERALPHA(text[idx]) == 1)
+            {
+                return 4;
+            }
+            if (c == ' ')
+            {
+                return 2 | 4 | 8;
+            }
+            int type = (MIXED_SET.IndexOf(c) >= 0 ? 8 : 0) | (PUNCTUATION_SET.IndexOf(c) >= 0 ? 16 : 0);
+            return type != 0 ? type : 32;
+        }
+        /// <summary>
+        /// Value of the character at idx in its sub-mode (a character both in mixed and
+        /// punctuation has the same value in each), or the byte itself for a byte.
+        /// </summary>
+        private int DetermineTextValue(sbyte[] text, int idx)
+        {
+            char c = (char)(text[idx] & 0xFF);
+            if (UPPERALPHA(text[idx]) == 1)
+            {
+                return c - 'A';
+            }
+            if (LOWERALPHA(text[idx]) == 1)
+            {
+                return c - 'a';
+            }
+            if (c == ' ')
+            {
+                return 26;
+            }
+            int value = MIXED_SET.IndexOf(c);
+            if (value < 0)
+            {
+                value = PUNCTUATION_SET.IndexOf(c);
+            }
+            return value >= 0 ? value : c;
         }
         /// <summary>
         /// The unsigned cast folds both range checks into one: values below 'A' wrap to large
