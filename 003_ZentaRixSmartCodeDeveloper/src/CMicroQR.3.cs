@@ -304,7 +304,8 @@ namespace ZentaRix.SmartCodeDeveloper
 				}
 				if (padCount > 0)
 				{
-					int lastPad = padByte == 236 ? 224 : 16;
+					// The 4-bit last data codeword of M1 and M3 is padded with 0000.
+					int lastPad = 0;
 					dataWords = dataWords.Insert(dataWords.Length, System.Convert.ToString((char)lastPad));
 				}
 			}
@@ -361,7 +362,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			int bitMask = 128;
 			int lastBit = 7;
 			// The short codewords in these symbols carry only 4 bits, so only bits 7 down to 4 are
-			// placed. This must match the half-byte pads 224 and 16 written in Init.
+			// placed. This must match the half-byte last data codeword written in Init.
 			if (m_index == 40)
 			{
 				if (m_codewordcurrentcounter == 2)
@@ -854,8 +855,9 @@ namespace ZentaRix.SmartCodeDeveloper
 					{
 						symbolNumber = 6;
 					}
-					else if (m_eclIndex == 2)
+					else if (m_eclIndex >= 2)
 					{
+						// H has no M4 row of its own; the table gives it the Q layout.
 						symbolNumber = 7;
 					}
 				}

@@ -92,11 +92,23 @@ namespace ZentaRix.SmartCodeDeveloper
             {
                 if (intSmallestMode == 3)	// this should be the easiest, just a simple converision if it is in kanji
                 {
-                    // Kanji mode takes everything from i to the end in one call and moves i to the
-                    // last index. Once kanji is chosen, no later mode switch happens and the final
-                    // switch finds an empty buffer.
-                    strCodewordString = strCodewordString.Insert(strCodewordString.Length, EncodeKanji(input.Substring(i, ((input.Length - i)))));
-                    i = input.Length - 1;
+                    // Kanji mode takes the run of pairs EncodeKanji can encode; what follows goes on
+                    // in byte mode, as does a lead byte that starts no such pair (with its partner).
+                    for (j = i; j + 1 < input.Length && isKanji((byte)input[j]) == TRUE; j += 2)
+                    {
+                        k = ((byte)input[j] << 8) | (byte)input[j + 1];
+                        if (!((k >= 0x8140 && k <= 0x9FFC) || (k >= 0xE040 && k <= 0xEBBF)))
+                            break;
+                    }
+                    if (j > i)
+                        strCodewordString = strCodewordString.Insert(strCodewordString.Length, EncodeKanji(input.Substring(i, j - i)));
+                    else
+                    {
+                        j = Math.Min(i + 2, input.Length);
+                        strBitString = input.Substring(i, j - i);
+                    }
+                    i = j - 1;
+                    intSmallestMode = 2;
                 }
                 else if (intSmallestMode == 2)
                 {
@@ -338,7 +350,7 @@ namespace ZentaRix.SmartCodeDeveloper
                     k = 1;
 
                 intCount++;
-            } while (k == 0);
+            } while (k == 0 && intCount < 40);
 
 
             // The string is then brought up to a whole number of bytes. For example, 157 bits gets
@@ -439,7 +451,7 @@ namespace ZentaRix.SmartCodeDeveloper
                     i = 1;
 
                 j++;
-            } while (i == 0);
+            } while (i == 0 && j < 40);
 
             // This pads to a whole byte so the 8-character slices below always fit.
             if (strCodewordString.Length % 8 != 0)	// Then, we need to do one last comparison to ensure the optimal conversion of data. If the string doesn't out to an even amount of bytes, then we try to pad it
