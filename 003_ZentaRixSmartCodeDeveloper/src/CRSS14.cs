@@ -143,7 +143,8 @@ namespace ZentaRix.SmartCodeDeveloper
         }
 
         /// <summary>
-        /// Omnidirectional and truncated fill m_BarHeight. Stacked keeps the standard's 5:7 rows
+        /// Omnidirectional fills m_BarHeight, truncated keeps the standard's 13 modules within
+        /// it (and the text follows the shorter bars). Stacked keeps the standard's 5:7 rows
         /// and stacked omnidirectional two equal rows; their separator rows are one module (the
         /// narrow bar) high.
         /// </summary>
@@ -154,6 +155,8 @@ namespace ZentaRix.SmartCodeDeveloper
             int[] e = Elements();
             if (m_layout < 2)
             {
+                if (m_layout == 1)
+                    m_BarHeight = System.Math.Min(m_BarHeight, 13 * m_MinimalBarWidth);
                 DrawRow(Modules(e, 0, 46, '0'), m_StartY, m_BarHeight);
                 return;
             }
