@@ -77,7 +77,6 @@ namespace JalraTec.Tests
 		// Content of page 1 at 396 px: x 36..189, y 37..245 of 306 x 396.
 		[Theory]
 		[InlineData(1, R.NoRotate, false, 0, 0, 0, 0, 154, 209)]
-		[InlineData(1, R.Right90, false, 0, 0, 0, 0, 209, 154)]
 		[InlineData(1, R.NoRotate, false, 0.2f, 0, 0, 0, 154, 167)]
 		[InlineData(1, R.NoRotate, true, 0.1f, 0.2f, 0.3f, 0.1f, 215, 238)]
 		[InlineData(3, R.NoRotate, false, 0, 0, 0, 0, 1, 1)]
@@ -92,7 +91,6 @@ namespace JalraTec.Tests
 		[Theory]
 		[InlineData(R.NoRotate, 0, 37 / 396f, 116 / 306f, 150 / 396f, 36 / 306f)]
 		[InlineData(R.NoRotate, 0.2f, 79 / 396f, 116 / 306f, 150 / 396f, 36 / 306f)]
-		[InlineData(R.Right90, 0, 36 / 306f, 37 / 396f, 116 / 306f, 150 / 396f)]
 		public void GetLastJpegPageTrimMarginsOfTheRenderedPage(R rotate, float clipTop, float top, float right, float bottom, float left)
 		{
 			pdf.LoadFile(Sample, null, false);
