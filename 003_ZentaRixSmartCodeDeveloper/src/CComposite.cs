@@ -70,6 +70,14 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// </summary>
 		private int m_UPCEInputMode;
 
+		/// <summary>
+		/// Set by SetupExtGraphicsStructureForDrawing: how far right of the main bar's start the
+		/// extension starts, and how much shorter than the main bar it is laid out.
+		/// </summary>
+		private int m_extShiftX;
+
+		private double m_extCutY;
+
 		#endregion
 
 		#region Methods
@@ -319,7 +327,7 @@ namespace ZentaRix.SmartCodeDeveloper
 					exttemp.Init(0, tmpInput, narrowbar, dFinalHeight, nStartX, nStartY, dRatio, gsExt);
 					SetupExtGraphicsStructureForDrawing(gs, m_mainType, m_extensionType);
 					extensionBar.Init(0, tmpInput, narrowbar,
-						dFinalHeight, nStartX, nStartY, dRatio, gsExt);
+						dFinalHeight - m_extCutY, nStartX + m_extShiftX, nStartY, dRatio, gsExt);
 			
 					// The ISBN and ISSN mains get an extra adjustment on the add-on. Other mains
 					// leave it unchanged.
@@ -342,7 +350,7 @@ namespace ZentaRix.SmartCodeDeveloper
 					exttemp.Init(0, tmpInput, narrowbar, dFinalHeight, nStartX, nStartY, dRatio, gsExt);
 					SetupExtGraphicsStructureForDrawing(gs, m_mainType, m_extensionType);
 					extensionBar.Init(0, tmpInput,narrowbar,
-						dFinalHeight, nStartX, nStartY, dRatio, gsExt);
+						dFinalHeight - m_extCutY, nStartX + m_extShiftX, nStartY, dRatio, gsExt);
 				
 					switch (m_mainType)
 					{
@@ -451,6 +459,77 @@ namespace ZentaRix.SmartCodeDeveloper
 
 			int nExt = extensionBar.GetBarcodeLength();
 			return (nMain+nExt);
+		}
+
+		/// <summary>
+		/// The main bar draws with the container's settings.
+		/// </summary>
+		private void SetupMainGraphicsStructure(GraphicsStructure gs, int mainType, int extType)
+		{
+			CopyGraphicsStructure(gs, gsMain);
+		}
+
+		/// <summary>
+		/// The add-on shows only its own digits, above its bars, as the EAN/UPC add-on convention
+		/// places them.
+		/// </summary>
+		private void SetupExtGraphicsStructure(GraphicsStructure gs, int mainType, int extType)
+		{
+			CopyGraphicsStructure(gs, gsExt);
+			gsExt.verticalPlacement = 0;
+			gsExt.includeCheckDigitText = 0;
+		}
+
+		/// <summary>
+		/// Runs after the extension's first Init, once both lengths are known. The extension starts
+		/// past the main bar and the gap that GetBarcodeLength counts, and is laid out shorter so
+		/// that its bars end level with the main bars: by the main's text line when that is at the
+		/// bottom, and for ISBN/ISSN (whose caption takes a line on the other side of the bars) by
+		/// the text distance, SetISBNISSNAdjustment taking off the text height.
+		/// </summary>
+		private void SetupExtGraphicsStructureForDrawing(GraphicsStructure gs, int mainType, int extType)
+		{
+			m_extShiftX = GetBarcodeLength() - extensionBar.GetBarcodeLength();
+			m_extCutY = 0;
+			if (gs.includeText != 0)
+			{
+				int textHeight = (int)gsExt.gx.MeasureString("A", gsExt.font).Height;
+				if (mainType == 1 || mainType == 2)
+				{
+					m_extCutY = gs.textOffsetY;
+				}
+				else if (gs.verticalPlacement == 1)
+				{
+					m_extCutY = gs.textOffsetY + textHeight;
+				}
+			}
+		}
+
+		private static void CopyGraphicsStructure(GraphicsStructure source, GraphicsStructure target)
+		{
+			target.gx = source.gx;
+			target.foregroundBrush = source.foregroundBrush;
+			target.backgroundBrush = source.backgroundBrush;
+			target.angle = source.angle;
+			target.barstyle = source.barstyle;
+			target.stretchMode = source.stretchMode;
+			target.barReduction = source.barReduction;
+			target.includeText = source.includeText;
+			target.includeCheckDigitText = source.includeCheckDigitText;
+			target.includeStartStopText = source.includeStartStopText;
+			target.verticalPlacement = source.verticalPlacement;
+			target.alignment = source.alignment;
+			target.font = source.font;
+			target.foregroundColor = source.foregroundColor;
+			target.backgroundColor = source.backgroundColor;
+			target.isTransparent = source.isTransparent;
+			target.textOffsetX = source.textOffsetX;
+			target.textOffsetY = source.textOffsetY;
+			target.dpi = source.dpi;
+			target.GS1Strict = source.GS1Strict;
+			target.QREncodingConversion = source.QREncodingConversion;
+			target.IntelligenMailHeight = source.IntelligenMailHeight;
+			target.originalRect = source.originalRect;
 		}
 
 		/// <summary>
@@ -964,10 +1043,9 @@ namespace ZentaRix.SmartCodeDeveloper
 					
 					string tmpstr = input.Substring (0, 11);
 
-					// mainBar must already be a CUPCE here. Its updateInput returns an empty
-					// string when the 11 digits cannot be compressed to UPC-E, and this is treated
-					// as invalid input.
-					if (((CUPCE)(mainBar)).updateInput (tmpstr).Equals (""))
+					// CUPCE.updateInput returns an empty string when the 11 digits cannot be
+					// compressed to UPC-E, and this is treated as invalid input.
+					if (new CUPCE().updateInput (tmpstr).Equals (""))
 					{
 						throw new CBarcodeException(4);
 					}
@@ -988,11 +1066,12 @@ namespace ZentaRix.SmartCodeDeveloper
 				}
 				else
 				{
-					if (inputlen < 6)
+					// The six UPC-E digits and the add-on.
+					if (inputlen < fulllen - 5)
 					{
 						throw new CBarcodeException(2);
 					}
-					else if (inputlen > 6)
+					else if (inputlen > fulllen - 5)
 					{
 						throw new CBarcodeException(1);
 					}
@@ -1068,7 +1147,7 @@ namespace ZentaRix.SmartCodeDeveloper
 					string manifeststring = tmpstr.Substring (0, 11);
 					// If the padded digits cannot be compressed, all-zero defaults are returned
 					// instead of the digits.
-					if (!(((CUPCE)(mainBar)).updateInput (manifeststring).Equals ("")))
+					if (!(new CUPCE().updateInput (manifeststring).Equals ("")))
 					{
 						return tmpstr;
 					}
