@@ -2372,8 +2372,7 @@ namespace ZentaRix.SmartCodeDeveloper
 					result = ((CS2of5)cbarcode).Verify(barcodeData, mode);
 					break;
 				case BarcodeSymbology.I2OF5:
-					// No new encoder is created here. The cast succeeds only if cbarcode already
-					// holds an I2of5 encoder from an earlier step.
+					cbarcode = new CI2of5();
 					SimpleInit();
 					result = ((CI2of5)cbarcode).Verify(barcodeData, mode);
 					break;
