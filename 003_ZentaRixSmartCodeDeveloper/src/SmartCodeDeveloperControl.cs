@@ -2077,10 +2077,13 @@ namespace ZentaRix.SmartCodeDeveloper
 			}
 			// With a transparent back colour, the pixel at (1,1) is taken as background and made
 			// transparent. This assumes that pixel lies in the boundary zone rather than on a bar.
+			// A pixel already transparent stays as it is: its colour (black where the surface
+			// stores transparent pixels premultiplied) would make the bars transparent too.
 			if (this.BackColor == Color.Transparent)
 			{
 				Color c = bitmap.GetPixel(1,1);
-				bitmap.MakeTransparent(c);
+				if (c.A != 0)
+					bitmap.MakeTransparent(c);
 			}
 			// jpeg high quality image
 			if (imageFmt == System.Drawing.Imaging.ImageFormat.Jpeg)
