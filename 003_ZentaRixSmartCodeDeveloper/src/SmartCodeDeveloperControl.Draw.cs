@@ -200,13 +200,13 @@ namespace ZentaRix.SmartCodeDeveloper
 				case BarcodeSymbology.RSS14TRUNCATED:
 				case BarcodeSymbology.RSS14STACKED:
 				case BarcodeSymbology.RSS14STACKEDOMNIDIRECTIONAL:
-					((CRSS14)cbarcode).Init(csum, data, narrowBar, barHeight, startX, startY, barRatio, gs, symbology - BarcodeSymbology.RSS14);
-					break;
 				case BarcodeSymbology.GS1DATABAR14:
 				case BarcodeSymbology.GS1DATABARTRUNCATED:
 				case BarcodeSymbology.GS1DATABARSTACKED:
 				case BarcodeSymbology.GS1DATABARSTACKEDOMNIDIRECTIONAL:
-					((CRSS14)cbarcode).Init(csum, data, narrowBar, barHeight, startX, startY, barRatio, gs, symbology - BarcodeSymbology.GS1DATABAR14);
+					// Layouts 0-3: omnidirectional, truncated, stacked, stacked omnidirectional.
+					int layout = symbology - (symbology >= BarcodeSymbology.GS1DATABAR14 ? BarcodeSymbology.GS1DATABAR14 : BarcodeSymbology.RSS14);
+					((CRSS14)cbarcode).Init(csum, data, narrowBar, barHeight, startX, startY, barRatio, gs, layout);
 					break;
 				case BarcodeSymbology.PDF417:
 					((CPDF417)cbarcode).Init(csum, data, narrowBar, barHeight, startX, startY, barRatio, gs, (int)eccLevel - 1, (int)dataColumns, truncated == BarcodeTruncated.Yes ? 1 : 0, (int)rowHeight + 1);
