@@ -915,11 +915,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.Rotation;
+                return (Control.BarcodeRotation)smartCode.Rotation;
             }
             set
             {
-                smartCode.Rotation = value;
+                smartCode.Rotation = (SmartCodeDeveloperControl.BarcodeRotation)value;
             }
         }
 
@@ -928,11 +928,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.PreviousRotation;
+                return (Control.BarcodeRotation)smartCode.PreviousRotation;
             }
             set
             {
-                smartCode.PreviousRotation = value;
+                smartCode.PreviousRotation = (SmartCodeDeveloperControl.BarcodeRotation)value;
             }
         }
 
@@ -941,11 +941,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.RotationType;
+                return (Control.BarcodeRotationType)smartCode.RotationType;
             }
             set
             {
-                smartCode.RotationType = value;
+                smartCode.RotationType = (SmartCodeDeveloperControl.BarcodeRotationType)value;
             }
         }
 
@@ -954,16 +954,16 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.Symbology;
+                return (Control.BarcodeSymbology)smartCode.Symbology;
             }
             set
             {
-                smartCode.Symbology = value;
+                smartCode.Symbology = (SmartCodeDeveloperControl.BarcodeSymbology)value;
                 // Symbology is written before the option that depends on it. Every assignment of
-                // QRCODE or MICROQR resets QREncoding to Default, which overwrites any encoding
+                // QRCODE or MICROQR resets QREncoding to Shift_JIS, which overwrites any encoding
                 // chosen earlier. The non-short-circuit | runs both comparisons.
                 if (value == Control.BarcodeSymbology.QRCODE | value == Control.BarcodeSymbology.MICROQR)
-                    smartCode.QREncoding = SmartCodeDeveloperControl.BarcodeQREncoding.Default;
+                    smartCode.QREncoding = SmartCodeDeveloperControl.BarcodeQREncoding.Shift_JIS;
                 else if (value == BarcodeSymbology.UCCEAN128)
                     smartCode.GS1Strict = SmartCodeDeveloperControl.BarcodeGS1Strict.Yes;
             }
@@ -974,11 +974,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.TextAlignment;
+                return (Control.BarcodeTextAlignment)smartCode.TextAlignment;
             }
             set
             {
-                smartCode.TextAlignment = value;
+                smartCode.TextAlignment = (SmartCodeDeveloperControl.BarcodeTextAlignment)value;
             }
         }
 
@@ -1013,11 +1013,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.TextPlacement;
+                return (Control.BarcodeTextPlacement)smartCode.TextPlacement;
             }
             set
             {
-                smartCode.TextPlacement = value;
+                smartCode.TextPlacement = (SmartCodeDeveloperControl.BarcodeTextPlacement)value;
             }
         }
 
@@ -1048,11 +1048,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.BearersBar;
+                return (Control.BarcodeBearersBar)smartCode.BearersBar;
             }
             set
             {
-                smartCode.BearersBar = value;
+                smartCode.BearersBar = (SmartCodeDeveloperControl.BarcodeBearersBar)value;
             }
         }
 
@@ -1061,11 +1061,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.BearersBarQuietZone;
+                return (Control.BarcodeBearersBarDimension)smartCode.BearersBarQuietZone;
             }
             set
             {
-                smartCode.BearersBarQuietZone = value;
+                smartCode.BearersBarQuietZone = (SmartCodeDeveloperControl.BarcodeBearersBarQuietZone)value;
             }
         }
 
@@ -1074,11 +1074,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.BearersBarThickness;
+                return (Control.BarcodeBearersBarDimension)smartCode.BearersBarThickness;
             }
             set
             {
-                smartCode.BearersBarThickness = value;
+                smartCode.BearersBarThickness = (SmartCodeDeveloperControl.BarcodeBearersBarThickness)value;
             }
         }
 
@@ -1087,11 +1087,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.CodabarStartCharacter;
+                return (Control.BarcodeCodabarStartStopCharacter)smartCode.CodabarStartCharacter;
             }
             set
             {
-                smartCode.CodabarStartCharacter = value;
+                smartCode.CodabarStartCharacter = (SmartCodeDeveloperControl.BarcodeCodabarStartCharacter)value;
             }
         }
 
@@ -1100,11 +1100,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.CodabarStopCharacter;
+                return (Control.BarcodeCodabarStartStopCharacter)smartCode.CodabarStopCharacter;
             }
             set
             {
-                smartCode.CodabarStopCharacter = value;
+                smartCode.CodabarStopCharacter = (SmartCodeDeveloperControl.BarcodeCodabarStopCharacter)value;
             }
         }
 
@@ -1113,11 +1113,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.DataMatrixPrefix;
+                return (Control.BarcodeDataMatrixPrefix)smartCode.DataMatrixPrefix;
             }
             set
             {
-                smartCode.DataMatrixPrefix = value;
+                smartCode.DataMatrixPrefix = (SmartCodeDeveloperControl.BarcodeDataMatrixPrefix)value;
             }
         }
 
@@ -1126,11 +1126,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.DataMatrixShape;
+                return (Control.BarcodeDataMatrixShape)smartCode.DataMatrixShape;
             }
             set
             {
-                smartCode.DataMatrixShape = value;
+                smartCode.DataMatrixShape = (SmartCodeDeveloperControl.BarcodeDataMatrixShape)value;
             }
         }
 
@@ -1169,11 +1169,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.Extension;
+                return (Control.BarcodeExtension)smartCode.Extension;
             }
             set
             {
-                smartCode.Extension = value;
+                smartCode.Extension = (SmartCodeDeveloperControl.BarcodeExtension)value;
             }
         }
 
@@ -1182,11 +1182,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.PDF417DataColumns;
+                return (Control.BarcodeDataColumns)smartCode.PDF417DataColumns;
             }
             set
             {
-                smartCode.PDF417DataColumns = value;
+                smartCode.PDF417DataColumns = (SmartCodeDeveloperControl.BarcodeDataColumns)value;
             }
         }
 
@@ -1195,11 +1195,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.PDF417ECCLevel;
+                return (Control.BarcodeECCLevel)smartCode.PDF417ECCLevel;
             }
             set
             {
-                smartCode.PDF417ECCLevel = value;
+                smartCode.PDF417ECCLevel = (SmartCodeDeveloperControl.BarcodeECCLevel)value;
             }
         }
 
@@ -1208,11 +1208,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.PDF417RowHeight;
+                return (Control.BarcodeRowHeight)smartCode.PDF417RowHeight;
             }
             set
             {
-                smartCode.PDF417RowHeight = value;
+                smartCode.PDF417RowHeight = (SmartCodeDeveloperControl.BarcodeRowHeight)value;
             }
         }
 
@@ -1236,11 +1236,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.QRECL;
+                return (Control.BarcodeQRECL)smartCode.QRECL;
             }
             set
             {
-                smartCode.QRECL = value;
+                smartCode.QRECL = (SmartCodeDeveloperControl.BarcodeQRECL)value;
             }
         }
 
@@ -1249,11 +1249,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.QRMask;
+                return (Control.BarcodeQRMask)smartCode.QRMask;
             }
             set
             {
-                smartCode.QRMask = value;
+                smartCode.QRMask = (SmartCodeDeveloperControl.BarcodeQRMask)value;
             }
         }
 
@@ -1262,11 +1262,11 @@ namespace SolteDex
         {
             get
             {
-                return smartCode.UPCEInputMode;
+                return (Control.BarcodeUPCEInputMode)smartCode.UPCEInputMode;
             }
             set
             {
-                smartCode.UPCEInputMode = value;
+                smartCode.UPCEInputMode = (SmartCodeDeveloperControl.BarcodeUPCEInputMode)value;
             }
         }
 

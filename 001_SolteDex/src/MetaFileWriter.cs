@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
+using ZentaRix.SmartCodeDeveloper;
 namespace SolteDex
 {
 	/// <summary>
@@ -37,8 +38,58 @@ namespace SolteDex
 			handleTable = new bool[33];
 			metaDelegate = new Graphics.EnumerateMetafileProc(metaCallback);
 		}
+		/// <summary>
+		/// Clears what a run leaves behind: the counts, the handles seen and the final size.
+		/// </summary>
 		public void init()
 		{
+			polygonCount = 0;
+			emfBytesWritten = 0;
+			emfRecordsWritten = 0;
+			finalWidthInch = 0f;
+			finalHeightInch = 0f;
+			Array.Clear(handleTable, 0, handleTable.Length);
+		}
+		/// <summary>
+		/// Replays metafile, recorded by control, into filename at the control's Resolution (1440
+		/// dpi when it is 0) with the boundary zones as margins, and returns the final size.
+		/// metafileResolution is that of the metafile's reference device, from its header. A
+		/// 180-degree barcode must be recorded unturned: it is turned here. Needs Windows.
+		/// </summary>
+		public bool save(SmartCodeDeveloperControl control, Metafile metafile, float metafileResolution, string filename, out float widthInch, out float heightInch)
+		{
+			smartCode = control;
+			init();
+			targetResolution = smartCode.Resolution == 0 ? 1440 : smartCode.Resolution;
+			// The callback reads the records as inputResolution pixels; scaling them by
+			// computedResolution makes target pixels of the reference device's pixels.
+			computedResolution = targetResolution * inputResolution / metafileResolution;
+			xMargin = checked((int)Math.Round(smartCode.BoundaryZoneX * targetResolution / 1440f));
+			yMargin = checked((int)Math.Round(smartCode.BoundaryZoneY * targetResolution / 1440f));
+			transparentBackground = smartCode.BackColor.A == 0;
+			SmartCodeDeveloperControl.BarcodeRotation rotation = smartCode.Rotation;
+			verticalBarcode = rotation == SmartCodeDeveloperControl.BarcodeRotation.Rotate90 | rotation == SmartCodeDeveloperControl.BarcodeRotation.Rotate270 ? -1 : 0;
+			extra180Rotation = rotation == SmartCodeDeveloperControl.BarcodeRotation.Rotate180;
+			// Only POSTNET and Intelligent Mail bars all have one width, the narrow bar, which is
+			// given in pixels of the reference device.
+			SmartCodeDeveloperControl.BarcodeSymbology symbology = smartCode.Symbology;
+			forcedBarwidth = 0f;
+			if (symbology == SmartCodeDeveloperControl.BarcodeSymbology.POSTNET | symbology == SmartCodeDeveloperControl.BarcodeSymbology.USPSONECODE)
+				forcedBarwidth = smartCode.GetComputedNarrowBarWidth() * metafileResolution / 1440f;
+			using (oStream = new FileStream(filename, FileMode.Create))
+			{
+				using (Bitmap bitmap = new Bitmap(1, 1))
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.EnumerateMetafile(metafile, new Point(0, 0), metaDelegate);
+				// nBytes and nRecords of the header (bytes 48 and 52) count what was written.
+				oStream.Seek(48, SeekOrigin.Begin);
+				oStream.Write(BitConverter.GetBytes(emfBytesWritten), 0, 4);
+				oStream.Write(BitConverter.GetBytes(emfRecordsWritten), 0, 4);
+			}
+			oStream = null;
+			widthInch = finalWidthInch;
+			heightInch = finalHeightInch;
+			return emfRecordsWritten > 0;
 		}
 		private bool metaCallback(EmfPlusRecordType recordType, int flags, int dataSize, IntPtr data, PlayRecordCallback callbackData)
 		{
