@@ -3509,8 +3509,9 @@ public class CDataMatrix : CBarcode
 				{
                     // 144x144 has ten blocks of 62 check codewords, at offsets k + 62 × b for b =
                     // 0..9. Check counts are not shortened for blocks 8 and 9, so errorInput is
-                    // 620 long.
-                    str = string.Concat(str, errorInput.Substring(num9 - 124, 1), errorInput.Substring(num9 - 62, 1), errorInput.Substring(num9, 1), errorInput.Substring(num9 + 62, 1), errorInput.Substring(num9 + 124, 1), errorInput.Substring(num9 + 186, 1), errorInput.Substring(num9 + 248, 1), errorInput.Substring(num9 + 310, 1), errorInput.Substring(num9 + 372, 1), errorInput.Substring(num9 + 434, 1));
+                    // 620 long. The data ends in block 7, and the check codewords go on round from
+                    // block 8, which is where readers look for them.
+                    str = string.Concat(str, errorInput.Substring(num9 + 372, 1), errorInput.Substring(num9 + 434, 1), errorInput.Substring(num9 - 124, 1), errorInput.Substring(num9 - 62, 1), errorInput.Substring(num9, 1), errorInput.Substring(num9 + 62, 1), errorInput.Substring(num9 + 124, 1), errorInput.Substring(num9 + 186, 1), errorInput.Substring(num9 + 248, 1), errorInput.Substring(num9 + 310, 1));
 					num9++;
 				}
 				while (num9 - 124 < 62);
