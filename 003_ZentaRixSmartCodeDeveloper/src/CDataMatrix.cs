@@ -2194,7 +2194,14 @@ public class CDataMatrix : CBarcode
 				do
 				{
 					char ch1 = input[num];
-					if (ch1 <= '\u007F')
+					if (ch1 >= '0' && ch1 <= '9' && num + 1 < input.Length && input[num + 1] >= '0' && input[num + 1] <= '9')
+					{
+						// Two digits share one codeword.
+						empty = empty.Insert(empty.Length, this.EncodeAsciiNumber(input.Substring(num, 2)));
+						this.incrementLenCodewords(ref num1, 1);
+						num++;
+					}
+					else if (ch1 <= '\u007F')
 					{
 						char chr = (char) (ch1 + 1);
 						empty = empty.Insert(empty.Length, Convert.ToString(chr));

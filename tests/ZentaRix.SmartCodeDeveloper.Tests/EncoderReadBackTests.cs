@@ -39,6 +39,9 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 		[InlineData(typeof(CDataMatrix), 1, "Hello World", BarcodeFormat.DATA_MATRIX, null)]
 		[InlineData(typeof(CDataMatrix), 4, "Caf\u00e9 \u00ff", BarcodeFormat.DATA_MATRIX, "[)>\u001e05\u001dCaf\u00e9 \u00ff\u001e\u0004")]
 		[InlineData(typeof(CDataMatrix), 0, "Hello World 12 ", BarcodeFormat.DATA_MATRIX, null, 40)]
+		// Digit pairs: 3116 digits take the 1558 codewords of 144x144.
+		[InlineData(typeof(CDataMatrix), 0, "A1B23C4567", BarcodeFormat.DATA_MATRIX, null)]
+		[InlineData(typeof(CDataMatrix), 0, "1234", BarcodeFormat.DATA_MATRIX, null, 779)]
 		// 1400 codewords: 144x144, whose check codewords go on from block 8.
 		[InlineData(typeof(CDataMatrix), 0, "`{|}~", BarcodeFormat.DATA_MATRIX, null, 280)]
 		public void EncoderDrawsWhatReadsBack(Type type, int option, string data, BarcodeFormat format, string expected, int repeat = 1)
@@ -108,10 +111,10 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 		}
 
 		[Theory]
-		[InlineData(0, 1558, 0)]
-		[InlineData(0, 1559, 1)]
-		[InlineData(1, 49, 0)]
-		[InlineData(1, 50, 1)]
+		[InlineData(0, 3116, 0)]
+		[InlineData(0, 3117, 1)]
+		[InlineData(1, 98, 0)]
+		[InlineData(1, 99, 1)]
 		public void DataMatrixPastItsLargestSizeIsFlagged(int shape, int length, int exceeded)
 		{
 			Draw.NewBitmap(10, 10, out GraphicsStructure gs);
