@@ -2555,6 +2555,11 @@ namespace ZentaRix.SmartCodeDeveloper
 			this.BoundaryZoneX = 150;
 			this.BoundaryZoneY = 100;
 			this.GS1Strict = BarcodeGS1Strict.Yes;
+			this.IntelligenMailBarcodeHeight = 0.1771M;
+			this.QRMask = BarcodeQRMask.Auto;
+			this.QRECL = BarcodeQRECL.M_Recovery15Percent;
+			this.PDF417Truncated = BarcodeTruncated.No;
+			this.PDF417RowHeight = BarcodeRowHeight.x3;
 			this.ResumeLayout(false);
 		}
 	}

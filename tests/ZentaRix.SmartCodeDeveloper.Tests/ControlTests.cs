@@ -140,6 +140,20 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 			Assert.Equal("Turned", Read(painted)?.Text);
 		}
 
+		[Theory]
+		[InlineData(null, 17)]
+		[InlineData(0.1, 10)]
+		public void IntelligentMailBarsAreIntelligenMailBarcodeHeightTall(double? inches, int pixels)
+		{
+			SmartCodeDeveloperControl control = Create(Symbology.USPSONECODE, "01234567094987654321");
+			control.DisplayText = SmartCodeDeveloperControl.BarcodeDisplayText.No;
+			if (inches.HasValue)
+				control.IntelligenMailBarcodeHeight = (decimal)inches.Value;
+			Bitmap painted = Paint(control);
+			int tallest = Enumerable.Range(0, painted.Width).Max(x => Enumerable.Range(0, painted.Height).Count(y => painted.GetPixel(x, y).R < 128));
+			Assert.InRange(tallest, pixels - 1, pixels + 1);
+		}
+
 		[Fact]
 		public void PaintSwitchNoDrawsNothing()
 		{
