@@ -211,6 +211,38 @@ namespace ZentaRix.SmartCodeDeveloper
 			return "";
 		}
 
+		/// <summary>
+		/// Verify of a symbology that takes up to 255 characters of one set: strict (1) throws 2
+		/// for no data, 1 for more than 255 characters and 4 for a character outside the set, and
+		/// returns q; otherwise the characters outside the set are dropped and the rest is cut to
+		/// 255 characters, or q when none is left.
+		/// </summary>
+		protected string VerifyCharacters(string input, int strict, Predicate<char> inSet)
+		{
+			if (strict == 1)
+			{
+				if (input.Length <= 0)
+				{
+					throw new CBarcodeException(2);
+				}
+				if (input.Length > 255)
+				{
+					throw new CBarcodeException(1);
+				}
+				if (!Array.TrueForAll(input.ToCharArray(), inSet))
+				{
+					throw new CBarcodeException(4);
+				}
+				return q;
+			}
+			string result = new string(Array.FindAll(input.ToCharArray(), inSet));
+			if (result.Length <= 0)
+			{
+				return q;
+			}
+			return result.Length > 255 ? result.Remove(255) : result;
+		}
+
 		public void Init(string csInputMessage)
 		{
 			m_inputString = csInputMessage;

@@ -16,48 +16,11 @@ namespace ZentaRix.SmartCodeDeveloper
 		}
 
 		/// <summary>
-		/// In strict mode, empty input, input longer than 255, or a character outside the 43
-		/// throws; valid input returns q. In lenient mode, other characters are dropped, the rest
-		/// is cut to 255 characters, and nothing left gives q.
+		/// Takes the 43 characters of Code 39 (see VerifyCharacters).
 		/// </summary>
 		public override string Verify(string input, int strict)
 		{
-			if (strict == 1)
-			{
-				if (input.Length <= 0)
-				{
-					throw new CBarcodeException(2);
-				}
-				if (input.Length > 255)
-				{
-					throw new CBarcodeException(1);
-				}
-				for (int i = 0; i < input.Length; i++)
-				{
-					if (m_ValidCharString.IndexOf(input[i]) < 0)
-					{
-						throw new CBarcodeException(4);
-					}
-				}
-				return q;
-			}
-			string result = "";
-			for (int i = 0; i < input.Length; i++)
-			{
-				if (m_ValidCharString.IndexOf(input[i]) >= 0)
-				{
-					result += input[i];
-				}
-			}
-			if (result.Length <= 0)
-			{
-				return q;
-			}
-			if (result.Length > 255)
-			{
-				result = result.Remove(255);
-			}
-			return result;
+			return VerifyCharacters(input, strict, c => m_ValidCharString.IndexOf(c) >= 0);
 		}
 
 		/// <summary>

@@ -33,48 +33,11 @@ namespace ZentaRix.SmartCodeDeveloper
 		}
 
 		/// <summary>
-		/// Needs no Init. In strict mode, empty input, input longer than 255, or a character above
-		/// 127 throws; valid input returns q. In lenient mode, characters above 127 are dropped,
-		/// the rest is cut to 255 characters, and nothing left gives q.
+		/// Needs no Init. Takes the characters 0-127 (see VerifyCharacters).
 		/// </summary>
 		public override string Verify(string input, int strict)
 		{
-			if (strict == 1)
-			{
-				if (input.Length <= 0)
-				{
-					throw new CBarcodeException(2);
-				}
-				if (input.Length > 255)
-				{
-					throw new CBarcodeException(1);
-				}
-				for (int i = 0; i < input.Length; i++)
-				{
-					if (input[i] > 127)
-					{
-						throw new CBarcodeException(4);
-					}
-				}
-				return q;
-			}
-			string result = "";
-			for (int i = 0; i < input.Length; i++)
-			{
-				if (input[i] <= 127)
-				{
-					result += input[i];
-				}
-			}
-			if (result.Length <= 0)
-			{
-				return q;
-			}
-			if (result.Length > 255)
-			{
-				result = result.Remove(255);
-			}
-			return result;
+			return VerifyCharacters(input, strict, c => c <= 127);
 		}
 
 		public override void DrawBarcode()

@@ -23,48 +23,11 @@ namespace ZentaRix.SmartCodeDeveloper
 		}
 
 		/// <summary>
-		/// In strict mode, empty input, input longer than 255, or a non-digit throws; valid input
-		/// returns q. In lenient mode, non-digits are dropped, the rest is cut to 255 digits, and
-		/// nothing left gives q.
+		/// Takes digits (see VerifyCharacters).
 		/// </summary>
 		public override string Verify(string input, int strict)
 		{
-			if (strict == 1)
-			{
-				if (input.Length <= 0)
-				{
-					throw new CBarcodeException(2);
-				}
-				if (input.Length > 255)
-				{
-					throw new CBarcodeException(1);
-				}
-				for (int i = 0; i < input.Length; i++)
-				{
-					if (input[i] < '0' || input[i] > '9')
-					{
-						throw new CBarcodeException(4);
-					}
-				}
-				return q;
-			}
-			string result = "";
-			for (int i = 0; i < input.Length; i++)
-			{
-				if (input[i] >= '0' && input[i] <= '9')
-				{
-					result += input[i];
-				}
-			}
-			if (result.Length <= 0)
-			{
-				return q;
-			}
-			if (result.Length > 255)
-			{
-				result = result.Remove(255);
-			}
-			return result;
+			return VerifyCharacters(input, strict, c => c >= '0' && c <= '9');
 		}
 
 		/// <summary>
