@@ -273,7 +273,7 @@ public class CEAN13 : CBarcode
             // Only the first six digits after the leading one use the parity table. A non-digit
             // leading character makes k fall outside 0..9 and the index throws.
             int parity = CEAN13.EAN13_Parity[k][i-1];
-            string csPattern = this.RetrievePattern((sbyte)m_inputString[i], 
+            string csPattern = RetrievePattern((sbyte)m_inputString[i], 
                                                     parity);
             this.DrawBarPattern(csPattern);
 
@@ -488,7 +488,7 @@ public class CEAN13 : CBarcode
             sbyte csByte = (sbyte)m_inputString[0];
             int k = (int)csByte-48;
             int parity = CEAN13.EAN13_Parity[k][i-1];
-            csPattern = this.RetrievePattern((sbyte)m_inputString[i], 
+            csPattern = RetrievePattern((sbyte)m_inputString[i], 
                                              parity);
 
             // Accumulate the length...
@@ -635,7 +635,7 @@ public class CEAN13 : CBarcode
     /// two left-hand sets, and 2 gives the right-hand set. Any other parity or non-digit returns
     /// null.
     /// </summary>
-    private string RetrievePattern(sbyte c,
+    internal static string RetrievePattern(sbyte c,
                                    int parity)
     {
         string csPattern = null;

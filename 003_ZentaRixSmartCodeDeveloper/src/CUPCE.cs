@@ -34,14 +34,6 @@ namespace ZentaRix.SmartCodeDeveloper
 			new int[]{1,0,0,1,0,1}
 		};
 
-		/// <summary>
-		/// The odd (row 0) and even (row 1) patterns of the digits 0 to 9.
-		/// </summary>
-		static String[][] UPCE_Pattern=
-		{
-			new String[]{"sssbbsb","ssbbssb","ssbssbb","sbbbbsb","sbsssbb","sbbsssb","sbsbbbb","sbbbsbb","sbbsbbb","sssbsbb"},
-			new String[]{"sbssbbb","sbbssbb","ssbbsbb","sbssssb","ssbbbsb","sbbbssb","ssssbsb","ssbsssb","sssbssb","ssbsbbb"}
-		};
 		#endregion Member Variables
 
 		public CUPCE() : base()
@@ -182,7 +174,7 @@ namespace ZentaRix.SmartCodeDeveloper
 
 			for (int i = 0; i < 6; i++)
 			{
-				String csPattern = UPCE_Pattern[UPCE_Parity[checkDigit][i] ^ numberSystem][upce[i] - '0'];
+				String csPattern = CEAN13.RetrievePattern((sbyte)upce[i], UPCE_Parity[checkDigit][i] ^ numberSystem);
 				DrawBarPattern(csPattern);
 				m_leftLength += csPattern.Length * m_MinimalBarWidth;
 			}
