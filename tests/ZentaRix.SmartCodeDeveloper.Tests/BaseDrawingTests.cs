@@ -13,7 +13,6 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 			CEAN13 ean = new CEAN13();
 			ean.Init(1, ean.Verify("590123412345", 0), 30, 1500, 300, 150, 3, gs);
 			ean.Execute();
-			bitmap.Save("/tmp/scratch/ean13.png");
 			Assert.Equal("5901234123457", Draw.Read(bitmap, BarcodeFormat.EAN_13)?.Text);
 		}
 
@@ -24,7 +23,6 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 			CCode128 code = new CCode128();
 			code.Init(1, "Hello 128", 30, 1500, 300, 150, 3, 3, gs);
 			code.Execute();
-			bitmap.Save("/tmp/scratch/c128.png");
 			Assert.Equal("Hello 128", Draw.Read(bitmap, BarcodeFormat.CODE_128)?.Text);
 		}
 	}
