@@ -83,11 +83,12 @@ namespace PdfiumViewer
 
     public uint Permissions { get { return (uint) FPDF_GetDocPermissions( doc ).ToUInt64(); } }
 
+    /// <summary>One item per match; an empty text matches nothing (PDFium's find never ends on it).</summary>
     public PdfMatches Search( string text, bool matchCase, bool wholeWord, int startPage, int endPage )
     {
       PdfMatches matches = new PdfMatches();
       uint flags = ( matchCase ? FPDF_MATCHCASE : 0 ) | ( wholeWord ? FPDF_MATCHWHOLEWORD : 0 );
-      for( int p = startPage; p <= endPage; p++ )
+      for( int p = startPage; text.Length > 0 && p <= endPage; p++ )
       {
         IntPtr page = FPDF_LoadPage( doc, p );
         IntPtr textPage = FPDFText_LoadPage( page );

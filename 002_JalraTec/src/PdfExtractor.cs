@@ -667,7 +667,7 @@ namespace JalraTec
           bool found = false;
 
           for( int y0 = t_bound; !found && y0 <= b_bound; y0++ )
-            for( int x0 = ( y0 == 0 ) ? 1 : l_bound; !found && x0 <= r_bound; x0++ )
+            for( int x0 = ( y0 == 0 ) ? Math.Max( l_bound, 1 ) : l_bound; !found && x0 <= r_bound; x0++ )
             {
               int tp = px[ w * y0 + x0 ];
               // A pixel counts as visible content when any channel differs from the margin colour
@@ -974,7 +974,7 @@ namespace JalraTec
         else
           hPix = (int) Math.Ceiling( maxPixDimension * ratio );
 
-        lastPageJpeg = docPf.Render( pageNo - 1, wPix, hPix, (float) ( wPix / w / 72 ), (float) ( hPix / h / 72 ), PdfRenderFlags.LittleCms | PdfRenderFlags.Annotations, rot );
+        lastPageJpeg = docPf.Render( pageNo - 1, wPix, hPix, (float) ( wPix / w * 72 ), (float) ( hPix / h * 72 ), PdfRenderFlags.LittleCms | PdfRenderFlags.Annotations, rot );
         lastPageJpegDimension = maxPixDimension;
         lastPageJpegRotation = rotate;
       }

@@ -74,15 +74,18 @@ namespace JalraTec.Tests
 			}
 		}
 
-		// Content of page 1 at 396 px: x 36..189, y 37..245 of 306 x 396.
+		// Content of page 1 at 396 px: x 36..189, y 37..245 of 306 x 396. Data/edge.pdf (ps2pdf, A4):
+		// `0 setgray 0 822 150 20 rectfill 400 400 60 60 rectfill showpage`, a bar on the top row
+		// left of the clip and a 60 pt square (29 px at 396) right of it.
 		[Theory]
-		[InlineData(1, R.NoRotate, false, 0, 0, 0, 0, 154, 209)]
-		[InlineData(1, R.NoRotate, false, 0.2f, 0, 0, 0, 154, 167)]
-		[InlineData(1, R.NoRotate, true, 0.1f, 0.2f, 0.3f, 0.1f, 215, 238)]
-		[InlineData(3, R.NoRotate, false, 0, 0, 0, 0, 1, 1)]
-		public void ExtractPageAsJpegTrims(int page, R rotate, bool margin, float t, float r, float b, float l, int w, int h)
+		[InlineData("sample.pdf", 1, R.NoRotate, false, 0, 0, 0, 0, 154, 209)]
+		[InlineData("sample.pdf", 1, R.NoRotate, false, 0.2f, 0, 0, 0, 154, 167)]
+		[InlineData("sample.pdf", 1, R.NoRotate, true, 0.1f, 0.2f, 0.3f, 0.1f, 215, 238)]
+		[InlineData("sample.pdf", 3, R.NoRotate, false, 0, 0, 0, 0, 1, 1)]
+		[InlineData("edge.pdf", 1, R.NoRotate, false, 0, 0, 0, 0.5f, 29, 29)]
+		public void ExtractPageAsJpegTrims(string file, int page, R rotate, bool margin, float t, float r, float b, float l, int w, int h)
 		{
-			pdf.LoadFile(Sample, null, false);
+			pdf.LoadFile(Path.Combine(Data, file), null, false);
 			Assert.True(pdf.ExtractPageAsJpeg(page, Out("p.jpg"), rotate, margin, t, r, b, l, 396));
 			using (var bmp = Read(Out("p.jpg")))
 				Assert.Equal(new Size(w, h), bmp.Size);
@@ -112,6 +115,7 @@ namespace JalraTec.Tests
 			Assert.Equal(-2, pdf.SearchPagesForText("Beta", 0, 3));
 			Assert.Equal(0, pdf.SearchPagesForText("Gamma", 1));
 			Assert.Equal(0, pdf.SearchPagesForText("Gammas", 1));
+			Assert.Equal(0, pdf.SearchPagesForText("", 1));
 		}
 
 		[Fact]
