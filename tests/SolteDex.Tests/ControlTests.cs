@@ -11,8 +11,15 @@ namespace SolteDex.Tests
 	/// <summary>
 	/// Drives SolteDex.Control as a script does, with no form, and reads its images back.
 	/// </summary>
-	public class ControlTests
+	public class ControlTests : IDisposable
 	{
+		readonly string tmp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "soltedex-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(tmp, true);
+		}
+
 		static Control NewControl(Control.BarcodeSymbology symbology, string data)
 		{
 			Control control = new Control();
@@ -92,11 +99,10 @@ namespace SolteDex.Tests
 			byte[] bytes = control.GetImagePNG();
 			if (call != "GetImagePNG")
 			{
-				string file = Path.Combine(Path.GetTempPath(), "soltedex-test." + call);
+				string file = Path.Combine(tmp, "test." + call);
 				object variant = file;
 				Assert.True(call == "SavePNG" ? control.SavePNG(variant) : control.SaveImageAs(file, (Control.BarcodeImageFormat)Enum.Parse(typeof(Control.BarcodeImageFormat), call)));
 				bytes = File.ReadAllBytes(file);
-				File.Delete(file);
 			}
 			Bitmap bitmap = new Bitmap(new MemoryStream(bytes));
 			Assert.Equal(((ImageFormat)typeof(ImageFormat).GetProperty(format).GetValue(null)).Guid, bitmap.RawFormat.Guid);

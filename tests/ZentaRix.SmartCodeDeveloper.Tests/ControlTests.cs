@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Drawing.Imaging;
@@ -12,8 +13,15 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 	/// <summary>
 	/// The control as a form hosts it: shown on a form, painted, and exported.
 	/// </summary>
-	public class ControlTests
+	public class ControlTests : IDisposable
 	{
+		readonly string tmp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "control-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(tmp, true);
+		}
+
 		private static SmartCodeDeveloperControl Create(Symbology symbology, string data)
 		{
 			SmartCodeDeveloperControl control = new SmartCodeDeveloperControl();
@@ -100,7 +108,7 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 		{
 			ImageFormat imageFormat = (ImageFormat)typeof(ImageFormat).GetProperty(format).GetValue(null);
 			SmartCodeDeveloperControl control = Create(Symbology.CODE128, "Saved 1");
-			string file = Path.Combine(Path.GetTempPath(), "control-image." + format);
+			string file = Path.Combine(tmp, "image." + format);
 			Assert.True(control.SaveImageAs(file, imageFormat));
 			Bitmap saved = new Bitmap(file);
 			Assert.Equal(imageFormat.Guid, saved.RawFormat.Guid);
@@ -115,7 +123,7 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 		{
 			SmartCodeDeveloperControl control = Create(Symbology.CODE39, "GLASS");
 			control.BackColor = Color.Transparent;
-			string file = Path.Combine(Path.GetTempPath(), "control-transparent.png");
+			string file = Path.Combine(tmp, "transparent.png");
 			control.SaveImageAs(file, ImageFormat.Png);
 			Bitmap saved = new Bitmap(file);
 			Assert.Equal(0, saved.GetPixel(2, 2).A);
