@@ -152,7 +152,7 @@ namespace SolteDex
 				overwriteInt32(checked((int)Math.Round((double)Conversion.Int(targetResolution * 10f))), ref record, 68);
 				overwriteInt32(254, ref record, 72);
 				overwriteInt32(254, ref record, 76);
-				if (dataSize >= 92)
+				if (dataSize >= 100)
 				{
 					overwriteInt32(254000, ref record, 92);
 					overwriteInt32(254000, ref record, 96);
