@@ -921,6 +921,7 @@ public class CDataMatrix : CBarcode
 			// codeword), so they must be set before MinimumSymbolEncoding.
 			this.m_squareRect = squareRect;
 			this.m_prefix = prefix;
+			this.m_lengthExceeded = 0;
 			string input = this.MinimumSymbolEncoding(csInputMessage);
 			this.dumpWords(input);
 			if (this.m_lengthExceeded != 1)
@@ -2283,8 +2284,8 @@ public class CDataMatrix : CBarcode
 		/// <summary>
 		/// Adds to the running codeword count and flags overflow. The limit is more than 1558
 		/// codewords for square symbols or more than 49 for rectangular ones, which are the
-		/// DataCodewords of the largest entry in each group. The flag is only cleared in the
-		/// constructor, so an instance stays flagged after one overflow.
+		/// DataCodewords of the largest entry in each group. The flag is cleared in the
+		/// constructor and at the start of each Init call.
 		/// </summary>
 		private void incrementLenCodewords(ref int lencodewords, int incrementValue)
 		{
