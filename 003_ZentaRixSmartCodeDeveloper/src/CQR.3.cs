@@ -357,6 +357,11 @@ namespace ZentaRix.SmartCodeDeveloper
 			String rs_codeword = ""; //null string
 			attributes = m_SymbolAttributesArray[m_index][m_eclIndex];
 			int rs_len = attributes.TotalCodewords - attributes.RSCodewords - csMessage.Length;
+			if (rs_len < 0)
+			{
+				m_lengthExceeded = 1;
+				return;
+			}
 			// Pad codewords alternate 236 and 17, starting with 236. For example, a shortfall of 3
 			// appends 236, 17, 236.
 			int count2 = 236;
@@ -497,6 +502,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		{	
 			// The masked copy in map replaces xarray, so SetupMatrixArray must run before the mask
 			// is chosen and before the format and version bits are written.
+			SetupMatrix();
 			SetupMatrixArray();
 
 			int mask = m_mask;
@@ -512,7 +518,7 @@ namespace ZentaRix.SmartCodeDeveloper
 				}
 
 				SetupMap(m_mask);
-				xarray = map;
+				xarray = (int[]) map.Clone();
 
 				SetupVersion();
 				SetupFormat();

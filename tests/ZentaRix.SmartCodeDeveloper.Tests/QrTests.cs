@@ -72,6 +72,17 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 		}
 
 		[Fact]
+		public void QrDrawnAgainReadsBackTheSame()
+		{
+			Bitmap bitmap = Draw.NewBitmap(420, 420, out GraphicsStructure gs);
+			CQR qr = new CQR();
+			qr.Init(1, "Drawn again", 45, 1500, 300, 300, 1, gs, 0, (sbyte)'M', 8);
+			qr.Execute();
+			qr.Execute();
+			Assert.Equal("Drawn again", Draw.Read(bitmap, BarcodeFormat.QR_CODE)?.Text);
+		}
+
+		[Fact]
 		public void DataOverCapacitySetsLengthExceeded()
 		{
 			Draw.NewBitmap(10, 10, out GraphicsStructure gs);
@@ -79,6 +90,9 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 			qr.Init(1, new string('7', 7089), 1, 1, 0, 0, 1, gs, 0, (sbyte)'L', 8);
 			Assert.Equal(new[] { 0, 177 }, new[] { qr.LengthExceeded(), qr.GetBarcodeLength() });
 			qr.Init(1, new string('a', 2954), 1, 1, 0, 0, 1, gs, 0, (sbyte)'L', 8);
+			Assert.Equal(new[] { 1, 0 }, new[] { qr.LengthExceeded(), qr.GetBarcodeLength() });
+			qr = new CQR();
+			qr.Init(1, new string('a', 18), 1, 1, 0, 0, 1, gs, 1, (sbyte)'L', 8);
 			Assert.Equal(new[] { 1, 0 }, new[] { qr.LengthExceeded(), qr.GetBarcodeLength() });
 			CMicroQR micro = new CMicroQR();
 			micro.Init(1, new string('9', 35), 1, 1, 0, 0, 1, gs, 0, (sbyte)'L', 8);
