@@ -146,7 +146,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			m_inputString = m_originalString;
 			int count = 0;
 
-			if(m_optimize == 1)
+			if(m_optimize == 1 || m_externalAuto == 1)
 			{
 				DetectSubsetAndOptimize();
 			}
@@ -158,7 +158,10 @@ namespace ZentaRix.SmartCodeDeveloper
 			// Must run before the loop below, which changes m_nCurrentSubset. GetCheckDigit reads
 			// that field to pick the start value 103, 104 or 105, so running it afterwards would
 			// start from the subset in force at the end.
+			int externalAuto = m_externalAuto;
+			m_externalAuto = 0;
 			int nCheckDigit = GetCheckDigit();
+			m_externalAuto = externalAuto;
 
 
 			int subsetL = m_nCurrentSubset;
