@@ -33,7 +33,7 @@ namespace ZentaRix.SmartCodeDeveloper
             // `throw;`, which keeps its original stack trace.
             try
             {
-                m_nCurrentSubset = 3;
+                m_nCurrentSubset = 0;
                 m_BarcodeType = 11;
                 m_optimize = 0;
                 m_retrieveBarStringNeedOptimize = 0;
