@@ -21,6 +21,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// </summary>
 		public override void DrawBarcode()
 		{
+			SetupMatrix();
 			SetupMatrixArray();
 			int mask = m_mask;
 			if (mask != 9)
@@ -30,9 +31,9 @@ namespace ZentaRix.SmartCodeDeveloper
 					m_mask = MicroQRGetLowestPenalty();
 				}
 				SetupMap(m_mask);
-				// xarray now refers to the masked map, so the format and version modules below are
+				// xarray is now a copy of the masked map, so the format and version modules below are
 				// written into the array that gets drawn.
-				xarray = map;
+				xarray = (int[]) map.Clone();
 				// Indices 40 to 43 are the Micro symbols, which carry no version information.
 				if (m_index < 40)
 				{
@@ -132,6 +133,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		public void Init(int drawBarCheckDigit, string csInputMessage, double dNarrowBar, double dFinalHeight, int nStartX, int nStartY, double dRatio, GraphicsStructure gs, int version, sbyte ecl, int mask)
 		{
 			m_codewords = "";
+			m_lengthExceeded = 0;
 			QREncodingMode = gs.QREncodingConversion;
 			// Versions 1 to 44 map to indices 0 to 43, and 0 requests automatic Micro sizing
 			// (index -1). Any other value falls back to index 0.
@@ -285,6 +287,11 @@ namespace ZentaRix.SmartCodeDeveloper
 			SetupMatrix();
 			string errorWords = "";
 			int padCount = symbol.TotalCodewords - symbol.RSCodewords - dataWords.Length;
+			if (padCount < 0)
+			{
+				m_lengthExceeded = 1;
+				return;
+			}
 			// Pad bytes alternate 236, 17, 236, ... until the data capacity is full.
 			int padByte = 236;
 			if (m_index == 41 || m_index == 43)

@@ -184,6 +184,7 @@ namespace ZentaRix.SmartCodeDeveloper
 										 int mask)
 		{
 			m_codewords = "";
+			m_lengthExceeded = 0;
 
 			QREncodingMode = gs.QREncodingConversion;
 

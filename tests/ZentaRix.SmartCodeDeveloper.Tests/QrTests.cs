@@ -11,13 +11,14 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 	public class QrTests
 	{
 		// Modules are 45 twips = 3 pixels, drawn from 300 twips = 20 pixels.
-		static Bitmap DrawQr(string data, sbyte ecl, int mask, int conversion)
+		static Bitmap DrawQr(string data, sbyte ecl, int mask, int conversion, int draws = 1)
 		{
 			Bitmap bitmap = Draw.NewBitmap(420, 420, out GraphicsStructure gs);
 			gs.QREncodingConversion = conversion;
 			CQR qr = new CQR();
 			qr.Init(1, data, 45, 1500, 300, 300, 1, gs, 0, ecl, mask);
-			qr.Execute();
+			for (int i = 0; i < draws; i++)
+				qr.Execute();
 			return bitmap;
 		}
 
@@ -72,14 +73,10 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 		}
 
 		[Fact]
-		public void QrDrawnAgainReadsBackTheSame()
+		public void QrAndMicroQrDrawnAgainGiveTheSameSymbol()
 		{
-			Bitmap bitmap = Draw.NewBitmap(420, 420, out GraphicsStructure gs);
-			CQR qr = new CQR();
-			qr.Init(1, "Drawn again", 45, 1500, 300, 300, 1, gs, 0, (sbyte)'M', 8);
-			qr.Execute();
-			qr.Execute();
-			Assert.Equal("Drawn again", Draw.Read(bitmap, BarcodeFormat.QR_CODE)?.Text);
+			Assert.Equal("Drawn again", Draw.Read(DrawQr("Drawn again", (sbyte)'M', 8, 0, 2), BarcodeFormat.QR_CODE)?.Text);
+			Assert.Equal(DrawMicro("12345", 'L', 8), DrawMicro("12345", 'L', 8, 2));
 		}
 
 		[Fact]
@@ -91,14 +88,19 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 			Assert.Equal(new[] { 0, 177 }, new[] { qr.LengthExceeded(), qr.GetBarcodeLength() });
 			qr.Init(1, new string('a', 2954), 1, 1, 0, 0, 1, gs, 0, (sbyte)'L', 8);
 			Assert.Equal(new[] { 1, 0 }, new[] { qr.LengthExceeded(), qr.GetBarcodeLength() });
-			qr = new CQR();
 			qr.Init(1, new string('a', 18), 1, 1, 0, 0, 1, gs, 1, (sbyte)'L', 8);
 			Assert.Equal(new[] { 1, 0 }, new[] { qr.LengthExceeded(), qr.GetBarcodeLength() });
+			qr.Init(1, new string('a', 17), 1, 1, 0, 0, 1, gs, 1, (sbyte)'L', 8);
+			Assert.Equal(new[] { 0, 21 }, new[] { qr.LengthExceeded(), qr.GetBarcodeLength() });
 			CMicroQR micro = new CMicroQR();
 			micro.Init(1, new string('9', 35), 1, 1, 0, 0, 1, gs, 0, (sbyte)'L', 8);
 			Assert.Equal(new[] { 0, 17 }, new[] { micro.LengthExceeded(), micro.GetBarcodeLength() });
 			micro = new CMicroQR();
 			micro.Init(1, new string('A', 22), 1, 1, 0, 0, 1, gs, 0, (sbyte)'L', 8);
+			Assert.Equal(new[] { 1, 0 }, new[] { micro.LengthExceeded(), micro.GetBarcodeLength() });
+			micro.Init(1, new string('9', 35), 1, 1, 0, 0, 1, gs, 0, (sbyte)'L', 8);
+			Assert.Equal(new[] { 0, 17 }, new[] { micro.LengthExceeded(), micro.GetBarcodeLength() });
+			micro.Init(1, new string('9', 20), 1, 1, 0, 0, 1, gs, 41, (sbyte)'L', 8);
 			Assert.Equal(new[] { 1, 0 }, new[] { micro.LengthExceeded(), micro.GetBarcodeLength() });
 		}
 
@@ -119,12 +121,13 @@ namespace ZentaRix.SmartCodeDeveloper.Tests
 			}
 		}
 
-		static bool[,] DrawMicro(string data, char ecl, int mask)
+		static bool[,] DrawMicro(string data, char ecl, int mask, int draws = 1)
 		{
 			Bitmap bitmap = Draw.NewBitmap(80, 80, out GraphicsStructure gs);
 			CMicroQR micro = new CMicroQR();
 			micro.Init(1, data, 45, 1500, 150, 150, 1, gs, 0, (sbyte)ecl, mask);
-			micro.Execute();
+			for (int i = 0; i < draws; i++)
+				micro.Execute();
 			int n = micro.GetBarcodeLength() / 45;
 			bool[,] m = new bool[n, n];
 			for (int i = 0; i < n; i++)
