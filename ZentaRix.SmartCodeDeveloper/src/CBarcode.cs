@@ -26,7 +26,7 @@ namespace ZentaRix.SmartCodeDeveloper
 
 		protected string m_originalString = "";
 
-		protected string q = "";
+		protected string m_defaultString = "";
 
 		protected string m_ValidCharString = "";
 
@@ -85,7 +85,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			m_inputString = "";
 			m_displayString = "";
 			m_originalString = "";
-			q = "";
+			m_defaultString = "";
 			m_filter = "";
 			m_ratio = 2.0;
 			m_drawBarCheckDigit = 0;
@@ -214,8 +214,8 @@ namespace ZentaRix.SmartCodeDeveloper
 		/// <summary>
 		/// Verify of a symbology that takes up to 255 characters of one set: strict (1) throws 2
 		/// for no data, 1 for more than 255 characters and 4 for a character outside the set, and
-		/// returns q; otherwise the characters outside the set are dropped and the rest is cut to
-		/// 255 characters, or q when none is left.
+		/// returns m_defaultString; otherwise the characters outside the set are dropped and the rest is cut to
+		/// 255 characters, or m_defaultString when none is left.
 		/// </summary>
 		protected string VerifyCharacters(string input, int strict, Predicate<char> inSet)
 		{
@@ -233,12 +233,12 @@ namespace ZentaRix.SmartCodeDeveloper
 				{
 					throw new CBarcodeException(4);
 				}
-				return q;
+				return m_defaultString;
 			}
 			string result = new string(Array.FindAll(input.ToCharArray(), inSet));
 			if (result.Length <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 			return result.Length > 255 ? result.Remove(255) : result;
 		}

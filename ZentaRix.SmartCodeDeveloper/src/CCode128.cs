@@ -48,7 +48,7 @@ namespace ZentaRix.SmartCodeDeveloper
             try
             {
                 m_nCurrentSubset = 0;
-                this.q = "00000000";
+                this.m_defaultString = "00000000";
                 m_BarcodeType = 2;
                 this.m_optimize = 0;
                 m_retrieveBarStringNeedOptimize = 0;
@@ -359,13 +359,13 @@ namespace ZentaRix.SmartCodeDeveloper
 					}
 
 				}
-				return this.q;
+				return this.m_defaultString;
 			}
 			else
 			{
 				if (size <= 0)
 				{
-					return this.q;
+					return this.m_defaultString;
 				}
 				
 				// Non-strict: characters that fail the rule are dropped, not replaced.
@@ -414,10 +414,10 @@ namespace ZentaRix.SmartCodeDeveloper
 						{
 							acceptStr = acceptStr.Remove (256, acceptStr.Length - 256);
 						}
-						// Input with no digits falls back to q.
+						// Input with no digits falls back to m_defaultString.
 						if (acceptStr.Length == 0)
 						{
-							acceptStr = this.q;
+							acceptStr = this.m_defaultString;
 						}
 						return acceptStr;
 					}
@@ -428,7 +428,7 @@ namespace ZentaRix.SmartCodeDeveloper
 				}
 				if (acceptStr.Length == 0)
 				{
-					acceptStr = this.q;
+					acceptStr = this.m_defaultString;
 				}
 				return acceptStr;
 			}			

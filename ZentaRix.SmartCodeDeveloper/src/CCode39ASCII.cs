@@ -15,7 +15,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			m_BarcodeType = 16;
 			updateInputFlag = 0;
 			// This is the value Verify returns on strict success and on empty lenient input.
-			q = "00000000";
+			m_defaultString = "00000000";
 		}
 
 		/// <summary>
@@ -90,7 +90,7 @@ namespace ZentaRix.SmartCodeDeveloper
 
 		/// <summary>
 		/// In strict mode, empty input, input longer than 255, or any character above 127 throws.
-		/// Valid input returns q rather than the text. In lenient mode, characters above 127 are
+		/// Valid input returns m_defaultString rather than the text. In lenient mode, characters above 127 are
 		/// dropped and the result is cut to 255 characters.
 		/// </summary>
 		public override string Verify(string input, int strict)
@@ -119,12 +119,12 @@ namespace ZentaRix.SmartCodeDeveloper
 					}
 				    while (i < input.Length);
 				}
-				return q;
+				return m_defaultString;
 			}
 			if (length <= 0)
 			{
-				// Empty lenient input also returns q.
-				return q;
+				// Empty lenient input also returns m_defaultString.
+				return m_defaultString;
 			}
 			string result = "";
 			int j = 0;

@@ -29,7 +29,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		{
 			m_BarcodeType = 6;
 			m_ValidCharString = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ-. $/+%";
-			q = "00000000";
+			m_defaultString = "00000000";
 		}
 
 		/// <summary>

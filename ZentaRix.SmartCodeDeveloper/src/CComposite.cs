@@ -183,7 +183,7 @@ namespace ZentaRix.SmartCodeDeveloper
 				extensionBar = null;
 				// This default of twelve zeros is replaced by the per-type default when Verify
 				// runs.
-				this.q = "000000000000";
+				this.m_defaultString = "000000000000";
 				m_mainType = 0;
 				m_extensionType = 0;
 				m_init = 0;
@@ -565,17 +565,17 @@ namespace ZentaRix.SmartCodeDeveloper
 			{
 				fulllen = 14;
 				j = 14;
-				this.q = "00000000000000";
+				this.m_defaultString = "00000000000000";
 			}
 			else if (tmpextType == 1)
 			{
 				fulllen = 17;
 				j = 17;
-				this.q = "00000000000000000";
+				this.m_defaultString = "00000000000000000";
 			}
 
 			int inputlen = input.Length;
-			// In strict mode, well-formed input is not returned. The zero default q is returned
+			// In strict mode, well-formed input is not returned. The zero default m_defaultString is returned
 			// after the length and digit checks instead. Exception codes are 2 for too short, 1
 			// for too long and 4 for a non-digit.
 			if (strict == 1)
@@ -596,12 +596,12 @@ namespace ZentaRix.SmartCodeDeveloper
 						throw new CBarcodeException(4);
 					}
 				}
-				return q;
+				return m_defaultString;
 			}
 
 			if (inputlen <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 
 			string		tmpstr = "";
@@ -648,13 +648,13 @@ namespace ZentaRix.SmartCodeDeveloper
 			{
 				fulllen = 14;
 				j = 14;
-				this.q = "97800000000000";
+				this.m_defaultString = "97800000000000";
 			}
 			else if (tmpextType == 1)
 			{
 				fulllen = 17;
 				j = 17;
-				this.q = "97800000000000000";
+				this.m_defaultString = "97800000000000000";
 			}
 
 			int inputlen = input.Length;
@@ -685,12 +685,12 @@ namespace ZentaRix.SmartCodeDeveloper
 				{
 					throw new CBarcodeException(4);
 				}
-				return q;
+				return m_defaultString;
 			}
 
 			if (inputlen <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 
 			// The result always begins with 978. With prefix 0, the first three input characters
@@ -755,13 +755,13 @@ namespace ZentaRix.SmartCodeDeveloper
 			{
 				fulllen = 14;
 				j = 14;
-				this.q = "97700000000000";
+				this.m_defaultString = "97700000000000";
 			}
 			else if (tmpextType == 1)
 			{
 				fulllen = 17;
 				j = 17;
-				this.q = "97700000000000000";
+				this.m_defaultString = "97700000000000000";
 			}
 
 			int inputlen = input.Length;
@@ -792,12 +792,12 @@ namespace ZentaRix.SmartCodeDeveloper
 				{
 					throw new CBarcodeException(4);
 				}
-				return q;
+				return m_defaultString;
 			}
 
 			if (inputlen <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 
 			string tmpstr = "977";
@@ -853,16 +853,16 @@ namespace ZentaRix.SmartCodeDeveloper
 			if (tmpextType == 0)
 			{
 				// Nine digits are 7 data digits, a check digit and a 2-digit add-on. The default
-				// string q is one character longer than fulllen, at 10 and 13.
+				// string m_defaultString is one character longer than fulllen, at 10 and 13.
 				fulllen = 9;
 				j = 9;
-				this.q = "0000000000";
+				this.m_defaultString = "0000000000";
 			}
 			else if (tmpextType == 1)
 			{
 				fulllen = 12;
 				j = 12;
-				this.q = "0000000000000";
+				this.m_defaultString = "0000000000000";
 			}
 
 			int inputlen = input.Length;
@@ -887,12 +887,12 @@ namespace ZentaRix.SmartCodeDeveloper
 					}
 				}
 
-				return q;
+				return m_defaultString;
 			}
 
 			if (inputlen <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 
 			string	tmpstr = "";
@@ -934,13 +934,13 @@ namespace ZentaRix.SmartCodeDeveloper
 			{
 				fulllen = 13;
 				j = 13;
-				this.q = "0000000000000";
+				this.m_defaultString = "0000000000000";
 			}
 			else if (tmpextType == 1)
 			{
 				fulllen = 16;
 				j = 16;
-				this.q = "0000000000000000";
+				this.m_defaultString = "0000000000000000";
 			}
 
 			int inputlen = input.Length;
@@ -961,12 +961,12 @@ namespace ZentaRix.SmartCodeDeveloper
 						throw new CBarcodeException(4);
 					}
 				}
-				return q;
+				return m_defaultString;
 			}
 
 			if (inputlen <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 
 			string		tmpstr = "";
@@ -1053,16 +1053,16 @@ namespace ZentaRix.SmartCodeDeveloper
 					extType = m_extensionType;
 					if (extType == 0)
 					{
-						q = "0000000000000";
+						m_defaultString = "0000000000000";
 
 					}
 					else if (extType == 1)
 					{
-						q = "0000000000000000";
+						m_defaultString = "0000000000000000";
 
 					}
 					
-					return q;
+					return m_defaultString;
 				}
 				else
 				{
@@ -1087,16 +1087,16 @@ namespace ZentaRix.SmartCodeDeveloper
 					extType = m_extensionType;
 					if (extType == 0)
 					{
-						q = "00000000";
+						m_defaultString = "00000000";
 
 					}
 					else if (extType == 1)
 					{
-						q = "00000000000";
+						m_defaultString = "00000000000";
 
 					}
 
-					return q;
+					return m_defaultString;
 				}
 
 			}
@@ -1109,15 +1109,15 @@ namespace ZentaRix.SmartCodeDeveloper
 						extType = m_extensionType;
 						if (extType == 0)
 						{
-							q = "0000000000000";
+							m_defaultString = "0000000000000";
 
 						}
 						else if (extType == 1)
 						{
-							q = "0000000000000000";
+							m_defaultString = "0000000000000000";
 
 						}
-						return q;
+						return m_defaultString;
 					}
 
 					string	tmpstr = "";
@@ -1155,15 +1155,15 @@ namespace ZentaRix.SmartCodeDeveloper
 					extType = m_extensionType;
 					if (extType == 0)
 					{
-						q = "0000000000000";
+						m_defaultString = "0000000000000";
 
 					}
 					else if (extType == 1)
 					{
-						q = "0000000000000000";
+						m_defaultString = "0000000000000000";
 
 					}
-					return q;
+					return m_defaultString;
 				}
 				else
 				{
@@ -1172,14 +1172,14 @@ namespace ZentaRix.SmartCodeDeveloper
 						extType = m_extensionType;
 						if (extType == 0)
 						{
-							q = "00000000";
+							m_defaultString = "00000000";
 
 						}
 						else if (extType == 1)
 						{
-							q = "00000000000";
+							m_defaultString = "00000000000";
 						}
-						return q;
+						return m_defaultString;
 					}
 
 					string	tmpstr = "";

@@ -206,7 +206,7 @@ namespace ZentaRix.SmartCodeDeveloper
         {
             int nInputLength = input.Length;
 
-            // In this branch the value returned is q, the stored default string, not the input.
+            // In this branch the value returned is m_defaultString, the stored default string, not the input.
             if (strict == (int)CBarcode.StrictLevel.STRICT) {
 
                 if (nInputLength < 7) {
@@ -221,13 +221,13 @@ namespace ZentaRix.SmartCodeDeveloper
                         throw (new ZentaRix.SmartCodeDeveloper.CBarcodeException(CBarcodeException.ERRORS.INPUT_INCONSISTENT_WITH_BARCODE_TYPE));
                     }
                 }
-                return q;
+                return m_defaultString;
             }
 
 
-            // Empty input in lenient mode gives the default q.
+            // Empty input in lenient mode gives the default m_defaultString.
             if (nInputLength <= 0) {
-                return q;
+                return m_defaultString;
             }
 
             // at this point, input may contain non-numeric characters
@@ -270,12 +270,12 @@ namespace ZentaRix.SmartCodeDeveloper
         #region Constructor
 
         /// <summary>
-        /// If base setup fails, the base resources are released before the exception is rethrown. q
+        /// If base setup fails, the base resources are released before the exception is rethrown. m_defaultString
         /// holds the 7-digit default that Verify returns.
         /// </summary>
         public CEAN8() : base() {
             try {
-                this.q = "0000000";
+                this.m_defaultString = "0000000";
                 m_BarcodeType = (int)TYPE.UPCEAN_EAN8;
             } catch { base.Dispose(true); throw; }
         }

@@ -12,7 +12,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			bool constructed = false;
 			try
 			{
-				q = "978000000000";
+				m_defaultString = "978000000000";
 				m_BarcodeType = 10;
 				m_addprefix = 0;
 				constructed = true;
@@ -427,13 +427,13 @@ namespace ZentaRix.SmartCodeDeveloper
 						}
 						while (num < input.Length);
 					}
-					return q;
+					return m_defaultString;
 				}
 				throw new CBarcodeException(4);
 			}
 			if (i <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 			string text = "978";
 			int num2 = m_addprefix;

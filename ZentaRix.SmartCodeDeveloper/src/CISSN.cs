@@ -94,7 +94,7 @@ namespace ZentaRix.SmartCodeDeveloper
         {
             // Default value, all zeros after the serial prefix; Verify in strict mode returns this
             // rather than the input.
-            q = "977000000000";
+            m_defaultString = "977000000000";
             m_BarcodeType = 9;
             // 0 means Verify drops the first three characters of the input before appending digits
             // to "977"; 1 keeps every input digit after "977".
@@ -165,11 +165,11 @@ namespace ZentaRix.SmartCodeDeveloper
                         throw new CBarcodeException(4);
                     ++index;
                 }
-                return q;
+                return m_defaultString;
             }
             // Empty input yields the default rather than a bare prefix.
             if (length <= 0)
-                return q;
+                return m_defaultString;
             string str1 = "977";
             int num = m_addprefix;
             // Any prefix mode other than 0 or 1 appends nothing, so the result is "977" padded to

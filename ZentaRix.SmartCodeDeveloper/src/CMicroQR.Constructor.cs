@@ -23,7 +23,7 @@
                 m3exceedlast4bits = 0;
                 m_codewords = "";
                 m_BarcodeType = 28;
-                q = "000000";
+                m_defaultString = "000000";
                 N = 255;
                 arrayinit = 0;
                 // These defaults are all set before the table is built. Nothing in the table

@@ -83,11 +83,11 @@ namespace ZentaRix.SmartCodeDeveloper
 						}
 					}
 				}
-				return q;
+				return m_defaultString;
 			}
 			if (length <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 			string result = "";
 			if (GotKanji(input) == 1)

@@ -20,7 +20,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		public CPDF417()
 		{
 			m_BarcodeType = 7;
-			q = "000000";
+			m_defaultString = "000000";
 			m_lengthExceeded = 0;
 			m_rowHeight = 0;
 			m_impl = new CPDF417Impl();
@@ -113,8 +113,8 @@ namespace ZentaRix.SmartCodeDeveloper
 
 		/// <summary>
 		/// PDF417 takes characters 0 to 255, at most 2710. With strict 1 an empty input throws
-		/// CBarcodeException(2), a longer one 1, any other character 4, and success returns q.
-		/// Otherwise other characters are dropped and the rest cut to 2710; empty gives q.
+		/// CBarcodeException(2), a longer one 1, any other character 4, and success returns m_defaultString.
+		/// Otherwise other characters are dropped and the rest cut to 2710; empty gives m_defaultString.
 		/// </summary>
 		public override string Verify(string input, int strict)
 		{
@@ -135,7 +135,7 @@ namespace ZentaRix.SmartCodeDeveloper
 						throw new CBarcodeException(4);
 					}
 				}
-				return q;
+				return m_defaultString;
 			}
 			StringBuilder output = new StringBuilder();
 			foreach (char c in input)
@@ -145,7 +145,7 @@ namespace ZentaRix.SmartCodeDeveloper
 					output.Append(c);
 				}
 			}
-			return output.Length == 0 ? q : output.ToString();
+			return output.Length == 0 ? m_defaultString : output.ToString();
 		}
 
 		public override string RetrieveBarString(int startStopind, int checkDigitind)

@@ -20,14 +20,14 @@ namespace ZentaRix.SmartCodeDeveloper
 		public CPostnet()
 		{
 			m_BarcodeType = 15;
-			q = "00000";
+			m_defaultString = "00000";
 		}
 
 		/// <summary>
 		/// In strict mode, a non-digit gives 4, fewer than 5 digits 2, more than 11 digits 1, and
-		/// 6 to 8 or 10 digits 3; valid input returns q. In lenient mode, non-digits are dropped,
+		/// 6 to 8 or 10 digits 3; valid input returns m_defaultString. In lenient mode, non-digits are dropped,
 		/// fewer than 5 digits are padded with leading zeros, and longer data is cut to 11, 9 or 5
-		/// digits; nothing left gives q.
+		/// digits; nothing left gives m_defaultString.
 		/// </summary>
 		public override string Verify(string input, int strict)
 		{
@@ -58,11 +58,11 @@ namespace ZentaRix.SmartCodeDeveloper
 				{
 					throw new CBarcodeException(3);
 				}
-				return q;
+				return m_defaultString;
 			}
 			if (length <= 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 			if (length < 5)
 			{

@@ -13,7 +13,7 @@ namespace ZentaRix.SmartCodeDeveloper
         {
             QREncodingMode = 0;
             m_BarcodeType = 30;
-            q = "000000";
+            m_defaultString = "000000";
             N = 0xff;
             arrayinit = 0;
             m_codewords = "";

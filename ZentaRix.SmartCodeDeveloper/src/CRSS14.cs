@@ -41,7 +41,7 @@ namespace ZentaRix.SmartCodeDeveloper
 
         public CRSS14()
         {
-            q = "00000000000000";
+            m_defaultString = "00000000000000";
             m_BarcodeType = 23;
         }
 
@@ -58,9 +58,9 @@ namespace ZentaRix.SmartCodeDeveloper
         /// <summary>
         /// A leading "(01)" is dropped first. With strict == 1 the rest must be 13 or 14 digits
         /// (codes 2 and 1), digits only with a right check digit and an allowed first digit (code
-        /// 4); q is returned. Otherwise non-digits are dropped, short data is padded with leading
+        /// 4); m_defaultString is returned. Otherwise non-digits are dropped, short data is padded with leading
         /// zeros, long data cut to 13 digits, and the 14 digits with the right check digit are
-        /// returned (q for empty data or a first digit out of range).
+        /// returned (m_defaultString for empty data or a first digit out of range).
         /// </summary>
         public override string Verify(string input, int strict)
         {
@@ -86,7 +86,7 @@ namespace ZentaRix.SmartCodeDeveloper
                 {
                     throw new CBarcodeException(4);
                 }
-                return q;
+                return m_defaultString;
             }
             string digits = "";
             foreach (char c in data)
@@ -98,12 +98,12 @@ namespace ZentaRix.SmartCodeDeveloper
             }
             if (digits.Length == 0)
             {
-                return q;
+                return m_defaultString;
             }
             digits = digits.PadLeft(13, '0').Substring(0, 13);
             if (digits[0] > m_highestFirstDigit)
             {
-                return q;
+                return m_defaultString;
             }
             return digits + CheckDigit(digits);
         }

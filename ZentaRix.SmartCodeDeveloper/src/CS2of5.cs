@@ -19,7 +19,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		public CS2of5()
 		{
 			m_BarcodeType = 18;
-			q = "00000000";
+			m_defaultString = "00000000";
 		}
 
 		/// <summary>

@@ -2744,7 +2744,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			{
 				// A trailing separator does not create an empty field: "A&B&" gives two fields. A
 				// leading or doubled separator does create an empty field ("&A" gives "" and "A"),
-				// and the empty field later makes the method return q.
+				// and the empty field later makes the method return m_defaultString.
 				while (fragcount < 6)
 				{
 					if (i < tempinput.Length)
@@ -2792,10 +2792,10 @@ namespace ZentaRix.SmartCodeDeveloper
 						while (flag == 0)
 						{
 							// This is reached on the pass after the block grew past four digits,
-							// so such a field returns q instead of being encoded.
+							// so such a field returns m_defaultString instead of being encoded.
 							if (pos != 0)
 							{
-								return q;
+								return m_defaultString;
 							}
 							// Characters that are not digits are skipped without being added to
 							// the block. Input parentheses therefore vanish, and "x01" reads as AI
@@ -2858,13 +2858,13 @@ namespace ZentaRix.SmartCodeDeveloper
 						// The field ended before any code matched, for example "0" or "ABC".
 						if (flag != 1)
 						{
-							return q;
+							return m_defaultString;
 						}
 					}
 					else
 					{
 						// An empty field, caused by a leading or doubled separator.
-						return q;
+						return m_defaultString;
 					}
 					// The remainder of the field, including any ')' left from the input, is
 					// collected raw. Each branch below then filters it to the characters its code
@@ -6186,7 +6186,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			else
 			{
 				// The input was empty, so no field exists.
-				return q;
+				return m_defaultString;
 			}
 			string total = "";
 			int checkloop = 0;
@@ -6210,7 +6210,7 @@ namespace ZentaRix.SmartCodeDeveloper
 				} while (checkloop < fragcount);
 			}
 			// Every field has passed through a branch above by now. Any field that failed
-			// recognition made the method return q earlier.
+			// recognition made the method return m_defaultString earlier.
 			return total;
 		}
 	}

@@ -38,7 +38,7 @@ namespace ZentaRix.SmartCodeDeveloper
                 m_optimize = 0;
                 m_retrieveBarStringNeedOptimize = 0;
                 m_externalAuto = 0;
-                q = "(00)000000000000000000";
+                m_defaultString = "(00)000000000000000000";
                 GS1Compliance = 0;
 
             }

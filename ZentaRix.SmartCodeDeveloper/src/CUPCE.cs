@@ -38,7 +38,7 @@ namespace ZentaRix.SmartCodeDeveloper
 
 		public CUPCE() : base()
 		{
-			q = "00000000000";
+			m_defaultString = "00000000000";
 			m_BarcodeType = 12;
 		}
 
@@ -48,7 +48,7 @@ namespace ZentaRix.SmartCodeDeveloper
 		public void SetInputMode(int inputMode)
 		{
 			m_inputMode = inputMode;
-			q = (inputMode == 0) ? "00000000000" : "000000";
+			m_defaultString = (inputMode == 0) ? "00000000000" : "000000";
 		}
 
 		/// <summary>
@@ -117,9 +117,9 @@ namespace ZentaRix.SmartCodeDeveloper
 
 		/// <summary>
 		/// Strict mode throws 2 (too short), 1 (too long) or 4 (a non-digit, or in mode 0 a UPC-A
-		/// number that cannot be compressed) and returns q. Otherwise the digits are kept,
+		/// number that cannot be compressed) and returns m_defaultString. Otherwise the digits are kept,
 		/// left-padded with zeros and cut to 11 (mode 0) or 6 (mode 1); a UPC-A number that
-		/// cannot be compressed gives q.
+		/// cannot be compressed gives m_defaultString.
 		/// </summary>
 		public override String Verify(String input, int strict)
 		{
@@ -137,11 +137,11 @@ namespace ZentaRix.SmartCodeDeveloper
 				}
 				if (m_inputMode == 0 && updateInput(input).Equals(""))
 					throw new CBarcodeException(4);
-				return q;
+				return m_defaultString;
 			}
 
 			if (input.Length <= 0)
-				return q;
+				return m_defaultString;
 			String csTemp = "";
 			for (int i = 0; i < input.Length; i++)
 			{
@@ -152,7 +152,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			if (csTemp.Length > length)
 				csTemp = csTemp.Remove(length, csTemp.Length - length);
 			if (m_inputMode == 0 && updateInput(csTemp).Equals(""))
-				return q;
+				return m_defaultString;
 			return csTemp;
 		}
 

@@ -44,13 +44,13 @@ namespace ZentaRix.SmartCodeDeveloper
 
         #region Constructor --- public CUPCEXT2() : base()
         /// <summary>
-        /// q is the 2-digit default that Verify returns. If base setup fails, base resources are
+        /// m_defaultString is the 2-digit default that Verify returns. If base setup fails, base resources are
         /// released before the exception is rethrown.
         /// </summary>
         public CUPCEXT2() : base() {
             try {
                 m_BarcodeType = (int)TYPE.UPC_EXT2;
-                q = "00";
+                m_defaultString = "00";
             } catch { base.Dispose(true); throw; }
         }
         #endregion
@@ -81,10 +81,10 @@ namespace ZentaRix.SmartCodeDeveloper
                     }
                 }
 
-                return q;
+                return m_defaultString;
             } else {
                 if (nInputLength <= 0) {
-                    return q;
+                    return m_defaultString;
                 }
 
                 // at this point, input may contain non-numeric characters

@@ -25,15 +25,15 @@ namespace ZentaRix.SmartCodeDeveloper
 		public CUSPS4State()
 		{
 			m_BarcodeType = 30;
-			q = "00000000000000000000";
+			m_defaultString = "00000000000000000000";
 		}
 
 		/// <summary>
 		/// With strict == 1 a non-digit or a second digit over 4 throws 4, and a length other than
 		/// 20, 25, 29 or 31 throws 1 over 31, 2 under 20 and 3 (wrong length) in between; valid
-		/// data returns q. Otherwise non-digits are dropped, short data is padded with zeros to
+		/// data returns m_defaultString. Otherwise non-digits are dropped, short data is padded with zeros to
 		/// 20, longer data is cut to the longest valid length it reaches, a second digit over 4
-		/// becomes 0, and the result is returned (q when no digit is left).
+		/// becomes 0, and the result is returned (m_defaultString when no digit is left).
 		/// </summary>
 		public override string Verify(string input, int strict)
 		{
@@ -62,7 +62,7 @@ namespace ZentaRix.SmartCodeDeveloper
 				{
 					throw new CBarcodeException(CBarcodeException.ERRORS.INPUT_INCONSISTENT_WITH_BARCODE_TYPE);
 				}
-				return q;
+				return m_defaultString;
 			}
 			string digits = "";
 			foreach (char c in input)
@@ -74,7 +74,7 @@ namespace ZentaRix.SmartCodeDeveloper
 			}
 			if (digits.Length == 0)
 			{
-				return q;
+				return m_defaultString;
 			}
 			digits = digits.PadRight(20, '0');
 			int length = digits.Length >= 31 ? 31 : digits.Length >= 29 ? 29 : digits.Length >= 25 ? 25 : 20;
