@@ -169,29 +169,29 @@ namespace ZentaRix.SmartCodeDeveloper
 			{
 				// These start patterns are the strings RetrievePattern returns for 103, 104 and
 				// 105, the start values GetCheckDigit uses.
-				string bbbbbss = "bbsbssssbss"; //start
+				string startPattern = "bbsbssssbss"; //start
 				int tempForLengthc = 0;
 				int iForLengthc = 0;
-				if (0 < bbbbbss.Length)
+				if (0 < startPattern.Length)
 				{
 					do
 					{
 						tempForLengthc = m_MinimalBarWidth + tempForLengthc;
 						iForLengthc = iForLengthc + 1;
 					} 
-					while (iForLengthc < bbbbbss.Length);
+					while (iForLengthc < startPattern.Length);
 				}
 				count = tempForLengthc;
 			} 
 			else if (subsetL == 1) //subsetABC_SETB
 			{
-				string bbbbbss = "bbsbssbssss"; //start
-				count = GetBarPatternLength(bbbbbss);
+				string startPattern = "bbsbssbssss"; //start
+				count = GetBarPatternLength(startPattern);
 			}
 			else if (subsetL == 2) //subsetABC_SETC
 			{
-				string bbbbbss = "bbsbssbbbss"; //start
-				count = GetBarPatternLength(bbbbbss);
+				string startPattern = "bbsbssbbbss"; //start
+				count = GetBarPatternLength(startPattern);
 			}
 
 
@@ -498,8 +498,8 @@ namespace ZentaRix.SmartCodeDeveloper
 			// The check symbol and the 13-character stop close the symbol. With m_MinimalBarWidth
 			// 2, start 22 + two data symbols 44 + check 22 + stop 26 = 114.
 			count = GetBarPatternLength(RetrievePattern(nCheckDigit)) + count;
-			string bbbbbbbb = "bbsssbbbsbsbb";
-			count = GetBarPatternLength(bbbbbbbb) + count;
+			string stopPattern = "bbsssbbbsbsbb";
+			count = GetBarPatternLength(stopPattern) + count;
 
 			m_inputString = m_originalString;
 			return count;

@@ -7,7 +7,7 @@ namespace ZentaRix.SmartCodeDeveloper
 	/// </summary>
 	public partial class CUCCEAN128 : CBarcode
 	{
-		public override string @Verify(string input, int strict)
+		public override string Verify(string input, int strict)
 		{
 			// block collects the application identifier and data collects the text after it. Both
 			// start empty, and the non-strict pass resets them for every field.
