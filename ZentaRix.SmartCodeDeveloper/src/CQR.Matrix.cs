@@ -436,16 +436,6 @@ namespace ZentaRix.SmartCodeDeveloper
 				} //end while
 			} //end while
 
-			int num2 = 0; //this looks silly, but I have left it here to satisfy original logic
-			if (0 < rs_codeword.Length)
-			{
-				do
-				{
-					char.Parse(rs_codeword.Substring(num2, 1));
-					num2 = num2 + 1;
-				} while (num2 < rs_codeword.Length);
-			}
-
 			position = 0;
 			if (0 < csMessage.Length)
 			{
@@ -466,18 +456,6 @@ namespace ZentaRix.SmartCodeDeveloper
 					m_codewords = m_codewords.Insert(m_codewords.Length, rs_codeword.Substring(position, 1));
 					position = position + 1;
 				} while (position < rs_codeword.Length);
-			}
-
-			String codewords = m_codewords; //this line is here to satisfy original logic - no function
-
-			int count7 = 0;
-			if (0 < codewords.Length)
-			{
-				do
-				{
-					char.Parse(codewords.Substring(count7, 1));
-					count7 = count7 + 1;
-				} while (count7 < codewords.Length);
 			}
 
 			// The base-class Init is called with ratio fixed at 1, so dRatio is not used here.
