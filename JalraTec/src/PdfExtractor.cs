@@ -923,9 +923,9 @@ namespace JalraTec
                     unclippedPix = new Rectangle( visibleCropped.Left - 1, visibleCropped.Top - 1, visibleCropped.Width + 2, visibleCropped.Height + 2 );
                     unclippedPix.Intersect( new Rectangle( 0, 0, clippedWidth, clippedHeight ) );
                     clipLeft = clipBottom = clipRight = clipTop = 0;
-                    // clipped ends up true only when the visible rectangle, including its
-                    // one-pixel border, still covers the whole bitmap.
-                    clipped = unclippedPix.Width == b.Width && unclippedPix.Height == b.Height;
+                    // clipped ends up true when the visible rectangle, including its one-pixel
+                    // border, is smaller than the whole bitmap, as on the Vista path.
+                    clipped = unclippedPix.Width != b.Width || unclippedPix.Height != b.Height;
                   }
                 }
               }
